@@ -86,6 +86,7 @@ namespace Android.App
 			ContentView = v;
 			ContentLayoutName = ResourceTable.LayoutName(AppAssembly, layoutResID);
 			UiLoop.Touch();
+			HostState.Print("LAYOUT: " + ContentLayoutName);
 			OnContentChanged();
 		}
 
