@@ -14,7 +14,6 @@ using Android.Net;
 using Java.Util;
 using Java.IO;
 using Android.Text;
-using DnA;
 using ZXing.Mobile;
 
 namespace MelmeFen {

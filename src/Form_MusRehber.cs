@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Android.Views;
 using Android.Widget;
 using Android.App;
-using IXVONO_Android;
 using Android.OS;
 using System.Threading;
-using NDexter;
 
 namespace MelmeFen
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.Os;
 using Android.Views;
 using Android.Widget;
 using Android.Database;

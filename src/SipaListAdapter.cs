@@ -72,8 +72,8 @@ namespace MelmeFen
 			issoruldu = false;
 			if (e.Which == (int)DialogButtonType.Positive)
 			{
-				string eskistokkod = belge.BelgeKalem[tempinx].StokKod;
-				string sepetkod = belge.BelgeKalem[tempinx].SepetKod;
+				string eskistokkod = ((TBelgeDetay)belge.BelgeKalem[tempinx]).StokKod;
+				string sepetkod = ((TBelgeDetay)belge.BelgeKalem[tempinx]).SepetKod;
 				bool serach = true;
 				bool setnull = false;
 				// Every live line with the deleted stock code is removed. The scan restarts from
@@ -84,9 +84,9 @@ namespace MelmeFen
 					serach = false;
 					for (int c = 0; c < belge.BelgeKalem.Count; c++)
 					{
-						if (belge.BelgeKalem[c].IsSil == false)
+						if (((TBelgeDetay)belge.BelgeKalem[c]).IsSil == false)
 						{
-							if (belge.BelgeKalem[c].StokKod == eskistokkod)
+							if (((TBelgeDetay)belge.BelgeKalem[c]).StokKod == eskistokkod)
 							{
 								serach = true;
 								belge.Sil_BelgeKalem(c);
@@ -121,9 +121,9 @@ namespace MelmeFen
 						serach = false;
 						for (int c = 0; c < belge.BelgeKalem.Count; c++)
 						{
-							if ((belge.BelgeKalem[c].IsSil == false))
+							if ((((TBelgeDetay)belge.BelgeKalem[c]).IsSil == false))
 							{
-								if (belge.BelgeKalem[c].SepetKod == sepetkod)
+								if (((TBelgeDetay)belge.BelgeKalem[c]).SepetKod == sepetkod)
 								{
 									serach = true;
 									belge.Sil_BelgeKalem(c);
@@ -765,19 +765,19 @@ namespace MelmeFen
 								{
 									TBelgeDetay bd = new TBelgeDetay(baglanti);
 									bd.Belge = tbel;
-									bd.Stok.Kayit_Ac(belge.BelgeKalem[i].StokKod);
-									bd.StokKod = belge.BelgeKalem[i].StokKod;
-									bd.Miktar = belge.BelgeKalem[i].Miktar;
-									bd.Birim = belge.BelgeKalem[i].Birim;
-									bd.Fiyat = belge.BelgeKalem[i].Fiyat;
-									bd.DovizFiyat = belge.BelgeKalem[i].DovizFiyat;
+									bd.Stok.Kayit_Ac(((TBelgeDetay)belge.BelgeKalem[i]).StokKod);
+									bd.StokKod = ((TBelgeDetay)belge.BelgeKalem[i]).StokKod;
+									bd.Miktar = ((TBelgeDetay)belge.BelgeKalem[i]).Miktar;
+									bd.Birim = ((TBelgeDetay)belge.BelgeKalem[i]).Birim;
+									bd.Fiyat = ((TBelgeDetay)belge.BelgeKalem[i]).Fiyat;
+									bd.DovizFiyat = ((TBelgeDetay)belge.BelgeKalem[i]).DovizFiyat;
 									bd.DovizKur = 1;
-									bd.Isk1 = belge.BelgeKalem[i].Isk1;
-									bd.Isk2 = belge.BelgeKalem[i].Isk2;
-									bd.Isk3 = belge.BelgeKalem[i].Isk3;
-									bd.Isk4 = belge.BelgeKalem[i].Isk4;
-									bd.Isk5 = belge.BelgeKalem[i].Isk5;
-									bd.Isk6 = belge.BelgeKalem[i].Isk6;
+									bd.Isk1 = ((TBelgeDetay)belge.BelgeKalem[i]).Isk1;
+									bd.Isk2 = ((TBelgeDetay)belge.BelgeKalem[i]).Isk2;
+									bd.Isk3 = ((TBelgeDetay)belge.BelgeKalem[i]).Isk3;
+									bd.Isk4 = ((TBelgeDetay)belge.BelgeKalem[i]).Isk4;
+									bd.Isk5 = ((TBelgeDetay)belge.BelgeKalem[i]).Isk5;
+									bd.Isk6 = ((TBelgeDetay)belge.BelgeKalem[i]).Isk6;
 									tbel.BelgeKalem.Add(bd);
 								}
 

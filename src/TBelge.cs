@@ -15,7 +15,7 @@ using Mono.Data.Sqlite;
 
 namespace MelmeFen
 {
-    public class TBelge
+    public class TBelge : IDisposable
     {
         /// <summary>
         /// ALANLAR
@@ -2178,7 +2178,7 @@ namespace MelmeFen
         /// <param name="pStokKod">Stok Kodu</param>
         /// <param name="pIsYukleStok">Stok Yüklensin mi?</param>
         /// <returns></returns>
-        public int Ekle_BelgeKalem(string pStokKod, bool pIsYukleStok, bool pIsBirles)
+        public int Ekle_BelgeKalem(string pStokKod, bool pIsYukleStok = true, bool pIsBirles = false)
         {
             // Adds a stock line and returns its index. With pIsYukleStok the stock is opened by
             // code; an unknown code adds nothing and returns −1. Without it an empty line is added

@@ -12,8 +12,6 @@ using System.Data.Common;
 using Mono.Data.Sqlite;
 using System.Web.Services.Protocols;
 using Android.Net.Http;
-using Com.Google.Zxing;
-using Com.Google.Zxing.Common;
 using Android.Views.InputMethods;
 using Android.Hardware;
 namespace MelmeFen

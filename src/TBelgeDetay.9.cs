@@ -29,7 +29,7 @@ namespace MelmeFen
         /// after the blocking flags are reset, so those lines lose their flags but keep their
         /// rates.
         /// </summary>
-        public void Hesapla_KosulIskonto(bool pKontrol, bool isSonda)
+        public void Hesapla_KosulIskonto(bool pKontrol, bool isSonda = false)
         {
             // bdlList is emptied before any guard can return, so the list is empty after every
             // call, including calls that stop at a guard.

@@ -257,4 +257,47 @@ namespace MelmeFen
 
 
 
+
+  /// <summary>
+  /// Stock price as TBelgeDetay.Al_StokFiyat finds it.
+  /// </summary>
+  public struct TStokFiyat
+  {
+      public double Fiyat;
+      public double Kdv;
+      public double KdvFiyat;
+      public double EFiyat;
+      public double Indeks;
+      public bool isKdvDah;
+      public bool IsIsk;
+  }
+
+  /// <summary>
+  /// Line discount found by a condition; same shape as TKalemIskontoRapor.
+  /// </summary>
+  public struct TKalemIskonto
+  {
+      public int Id;
+      public double Oran;
+      public double Tutar;
+      public double KatOran_1;
+      public double KatOran_2;
+      public double KatOran_3;
+      public double KatOran_4;
+      public double KatOran_5;
+      public string PIskTip1;
+      public string PIskTip2;
+      public string PIskTip3;
+      public string PIskTip4;
+      public string PIskTip5;
+      public string PIskTip6;
+      public string PIskTip7;
+      public string PIskTip8;
+      public string PIskTip9;
+      public string PIskTip10;
+      public string PIskTip11;
+      public string PIskTip12;
+      public string OT;
+      public string KosulTipKod;
+  }
 }

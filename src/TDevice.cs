@@ -2,8 +2,6 @@ using System;
 using Android.Content;
 using Android.App;
 using Android.Util;
-using Config;
-using txmlUtil;
 using Android.Telephony;
 using Android.Provider;
 using Android.Net.Wifi;

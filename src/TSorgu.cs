@@ -9,7 +9,7 @@ namespace MelmeFen
     /// Wraps one shared connection from TBaglanti and keeps at most one live command and one live
     /// reader, so each new query replaces the previous one.
     /// </summary>
-    public class TSorgu
+    public class TSorgu : System.IDisposable
     {
         private SqliteConnection sqlConn;
         private SqliteCommand sqlComm;
