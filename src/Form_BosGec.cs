@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace MelmeFen
+{
+    /// <summary>
+    /// Skip-visit screen. A tapped reason from TblSebep is recorded for the customer, and the
+    /// visit is then ended as "Ziyaret Sonu" ends it, back to the customer list.
+    /// </summary>
+    public class Form_BosGec
+    {
+        ActivityController ac;
+        string carikod;
+        List<string> lstKod = new List<string>();
+        List<string> lstSebep = new List<string>();
+
+        public void Prepare_Form(ActivityController _ac, string cariKod)
+        {
+            ac = _ac;
+            carikod = cariKod;
+            _ac.appActivity.SetContentView(Resource.Layout.frm_bosgec);
+
+            ListView listView = _ac.appActivity.FindViewById<ListView>(Resource.Id.bg_lst);
+            Button btnGeri = _ac.appActivity.FindViewById<Button>(Resource.Id.bg_btngeri);
+
+            btnGeri.Click += delegate
+            {
+                Form_Ziyaret.Prepare_Form(_ac, carikod);
+            };
+
+            try
+            {
+                TSorgu srg = new TSorgu(_ac.baglanti);
+                srg.Sp_Hazirla("SELECT SebepKod, SebepAcklm FROM TblSebep " +
+                               " WHERE SirketKod = ? " +
+                               "   AND (SubeKod = ? OR SubeKod = -1) " +
+                               " ORDER BY SebepKod ");
+                srg.Sp_Parametre_Ekle("@SirketKod", System.Data.DbType.String, 15, _ac.baglanti.SirketKod);
+                srg.Sp_Parametre_Ekle("@SubeKod", System.Data.DbType.Int32, _ac.baglanti.SubeKod);
+                srg.Sp_Ac();
+                while (srg.Kayit_Sonraki())
+                {
+                    lstKod.Add(Convert.ToString(srg.Kayit_Deger("SebepKod")));
+                    lstSebep.Add(Convert.ToString(srg.Kayit_Deger("SebepKod")) + " - " + Convert.ToString(srg.Kayit_Deger("SebepAcklm")));
+                }
+                srg.Kapat();
+                srg.Dispose();
+                srg = null;
+            }
+            catch (Exception e)
+            {
+                TGenelFuncs.Goster_HataMsg(e.Message, "Form_BosGec", _ac.baglanti);
+            }
+
+            ArrayAdapter<string> adapter = new ArrayAdapter<string>(_ac.appActivity, Resource.Layout.BaseListElement, lstSebep);
+            listView.Adapter = adapter;
+
+            listView.ItemClick += (object sender, Android.Widget.AdapterView.ItemClickEventArgs args) =>
+            {
+                if (TZiyaret.Ekle_BosGec(_ac.baglanti, carikod, DateTime.Now, lstKod[args.Position]))
+                {
+                    // Ziyaret sonu, Form_Ziyaret'teki "5" gibi (konum kaydı yok)
+                    _ac.baglanti.RotaKod = "";
+                    _ac.baglanti.ZiyaretId = _ac.baglanti.Parametre.PlasKod + string.Format("{0:yyMMddhhmmss}", DateTime.Now);
+                    TZiyaret.Ekle_Ziyaret(_ac.baglanti, carikod, "", _ac.baglanti.basTar, DateTime.Now, DateTime.Now);
+
+                    Form_MusList frmmus = new Form_MusList();
+                    frmmus.Prepare_Form(_ac);
+                }
+            };
+        }
+    }
+}
