@@ -111,6 +111,24 @@ namespace MelmeFen
 			// aapt resource value: 0x7f02001a
 			public const int zyok = 2130837530;
 			
+			// aapt resource value: 0x7f02001b
+			public const int kirmizishd = 2130837531;
+			
+			// aapt resource value: 0x7f02001c
+			public const int minus = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int plus = 2130837533;
+			
+			// aapt resource value: 0x7f02001e
+			public const int raporlar = 2130837534;
+			
+			// aapt resource value: 0x7f02001f
+			public const int veriir = 2130837535;
+			
+			// aapt resource value: 0x7f020020
+			public const int zyson = 2130837536;
+			
 			static Drawable()
 			{
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -900,6 +918,897 @@ namespace MelmeFen
 			
 			public const int ımageView1 = 2131099744;
 			
+			// aapt resource value: 0x7f060184
+			public const int antCariForm_Adres1 = 2131100036;
+			
+			// aapt resource value: 0x7f060185
+			public const int antCariForm_Adres2 = 2131100037;
+			
+			// aapt resource value: 0x7f060186
+			public const int antCariForm_Ilce = 2131100038;
+			
+			// aapt resource value: 0x7f060187
+			public const int antCariForm_Mobile = 2131100039;
+			
+			// aapt resource value: 0x7f060188
+			public const int antCariForm_OKod1N = 2131100040;
+			
+			// aapt resource value: 0x7f060189
+			public const int antCariForm_OKod2N = 2131100041;
+			
+			// aapt resource value: 0x7f06018a
+			public const int antCariForm_Tel = 2131100042;
+			
+			// aapt resource value: 0x7f06018b
+			public const int antCariForm_Unvan = 2131100043;
+			
+			// aapt resource value: 0x7f06018c
+			public const int antCariForm_Vd = 2131100044;
+			
+			// aapt resource value: 0x7f06018d
+			public const int antCariForm_Vn = 2131100045;
+			
+			// aapt resource value: 0x7f06018e
+			public const int antCariForm_Yetkili = 2131100046;
+			
+			// aapt resource value: 0x7f06018f
+			public const int BlYlstAltCode = 2131100047;
+			
+			// aapt resource value: 0x7f060190
+			public const int BlYlstE = 2131100048;
+			
+			// aapt resource value: 0x7f060191
+			public const int bt0 = 2131100049;
+			
+			// aapt resource value: 0x7f060192
+			public const int bt1 = 2131100050;
+			
+			// aapt resource value: 0x7f060193
+			public const int bt2 = 2131100051;
+			
+			// aapt resource value: 0x7f060194
+			public const int bt3 = 2131100052;
+			
+			// aapt resource value: 0x7f060195
+			public const int bt4 = 2131100053;
+			
+			// aapt resource value: 0x7f060196
+			public const int bt5 = 2131100054;
+			
+			// aapt resource value: 0x7f060197
+			public const int bt6 = 2131100055;
+			
+			// aapt resource value: 0x7f060198
+			public const int bt7 = 2131100056;
+			
+			// aapt resource value: 0x7f060199
+			public const int bt8 = 2131100057;
+			
+			// aapt resource value: 0x7f06019a
+			public const int bt9 = 2131100058;
+			
+			// aapt resource value: 0x7f06019b
+			public const int btBack = 2131100059;
+			
+			// aapt resource value: 0x7f06019c
+			public const int btErase = 2131100060;
+			
+			// aapt resource value: 0x7f06019d
+			public const int btn_h_Tazele = 2131100061;
+			
+			// aapt resource value: 0x7f06019e
+			public const int btnBack = 2131100062;
+			
+			// aapt resource value: 0x7f06019f
+			public const int btnBdlCik = 2131100063;
+			
+			// aapt resource value: 0x7f0601a0
+			public const int btnBdlGeri = 2131100064;
+			
+			// aapt resource value: 0x7f0601a1
+			public const int btnCancel = 2131100065;
+			
+			// aapt resource value: 0x7f0601a2
+			public const int btnCariForm_Gps = 2131100066;
+			
+			// aapt resource value: 0x7f0601a3
+			public const int btnCariInfo_Sp1 = 2131100067;
+			
+			// aapt resource value: 0x7f0601a4
+			public const int btnCariInfo_Sp2 = 2131100068;
+			
+			// aapt resource value: 0x7f0601a5
+			public const int btnCariInfo_Sp3 = 2131100069;
+			
+			// aapt resource value: 0x7f0601a6
+			public const int btnCekTahGiris = 2131100070;
+			
+			// aapt resource value: 0x7f0601a7
+			public const int btnExit = 2131100071;
+			
+			// aapt resource value: 0x7f0601a8
+			public const int btnFileSaveS = 2131100072;
+			
+			// aapt resource value: 0x7f0601a9
+			public const int btnFind = 2131100073;
+			
+			// aapt resource value: 0x7f0600cc
+			public const int btnGeri = 2131099852;
+			
+			// aapt resource value: 0x7f060063
+			public const int btngeri = 2131099747;
+			
+			// aapt resource value: 0x7f0601aa
+			public const int btngonder = 2131100074;
+			
+			// aapt resource value: 0x7f0601ab
+			public const int btnIleri = 2131100075;
+			
+			// aapt resource value: 0x7f0601ac
+			public const int btnKalemList = 2131100076;
+			
+			// aapt resource value: 0x7f0601ad
+			public const int btnKaydetTah = 2131100077;
+			
+			// aapt resource value: 0x7f0601ae
+			public const int btnkonum = 2131100078;
+			
+			// aapt resource value: 0x7f060175
+			public const int btnLisans = 2131100021;
+			
+			// aapt resource value: 0x7f0601af
+			public const int btnmagazaresmicek = 2131100079;
+			
+			// aapt resource value: 0x7f0601b0
+			public const int btnMinf_Kapat = 2131100080;
+			
+			// aapt resource value: 0x7f0601b1
+			public const int btnMus_Kapat = 2131100081;
+			
+			// aapt resource value: 0x7f0601b2
+			public const int btnMus_Ok = 2131100082;
+			
+			// aapt resource value: 0x7f0601b3
+			public const int btnMusTamam = 2131100083;
+			
+			// aapt resource value: 0x7f0601b4
+			public const int btnMusVazgec = 2131100084;
+			
+			// aapt resource value: 0x7f0601b5
+			public const int btnNameList = 2131100085;
+			
+			// aapt resource value: 0x7f0601b6
+			public const int btnNew = 2131100086;
+			
+			// aapt resource value: 0x7f0601b7
+			public const int btnOk = 2131100087;
+			
+			// aapt resource value: 0x7f060034
+			public const int btnSave = 2131099700;
+			
+			// aapt resource value: 0x7f0601b8
+			public const int btnSrmCek1 = 2131100088;
+			
+			// aapt resource value: 0x7f0601b9
+			public const int btnSrmCek2 = 2131100089;
+			
+			// aapt resource value: 0x7f0601ba
+			public const int btntabeladischiltten = 2131100090;
+			
+			// aapt resource value: 0x7f0601bb
+			public const int btnTedarikci = 2131100091;
+			
+			// aapt resource value: 0x7f0601bc
+			public const int btResult = 2131100092;
+			
+			// aapt resource value: 0x7f0601bd
+			public const int buttonDepolar = 2131100093;
+			
+			// aapt resource value: 0x7f06003b
+			public const int cbnBirim = 2131099707;
+			
+			// aapt resource value: 0x7f0601be
+			public const int cbnCikisTip = 2131100094;
+			
+			// aapt resource value: 0x7f0601bf
+			public const int cbngrup1 = 2131100095;
+			
+			// aapt resource value: 0x7f0601c0
+			public const int cbngrup1x = 2131100096;
+			
+			// aapt resource value: 0x7f0601c1
+			public const int cbngrup2 = 2131100097;
+			
+			// aapt resource value: 0x7f0601c2
+			public const int cbngrup2x = 2131100098;
+			
+			// aapt resource value: 0x7f0601c3
+			public const int cbngrup3 = 2131100099;
+			
+			// aapt resource value: 0x7f0601c4
+			public const int cbngrup3x = 2131100100;
+			
+			// aapt resource value: 0x7f0601c5
+			public const int cbngrup4x = 2131100101;
+			
+			// aapt resource value: 0x7f0601c6
+			public const int cbngrup5x = 2131100102;
+			
+			// aapt resource value: 0x7f0600de
+			public const int cbnKod1 = 2131099870;
+			
+			// aapt resource value: 0x7f0600e1
+			public const int cbnKod2 = 2131099873;
+			
+			// aapt resource value: 0x7f0601c7
+			public const int cbnOdemeAS = 2131100103;
+			
+			// aapt resource value: 0x7f0601c8
+			public const int cbnOdemePlan = 2131100104;
+			
+			// aapt resource value: 0x7f0600d9
+			public const int cbnOTip = 2131099865;
+			
+			// aapt resource value: 0x7f0601c9
+			public const int cbnSevk = 2131100105;
+			
+			// aapt resource value: 0x7f0601ca
+			public const int cbnSirket = 2131100106;
+			
+			// aapt resource value: 0x7f0601cb
+			public const int cbnSube = 2131100107;
+			
+			// aapt resource value: 0x7f0601cc
+			public const int cboMViewList = 2131100108;
+			
+			// aapt resource value: 0x7f0601cd
+			public const int checkBox1 = 2131100109;
+			
+			// aapt resource value: 0x7f0601ce
+			public const int chkKdv = 2131100110;
+			
+			// aapt resource value: 0x7f0601cf
+			public const int DialogBdlSecLayout = 2131100111;
+			
+			// aapt resource value: 0x7f0601d0
+			public const int edtAcklm = 2131100112;
+			
+			// aapt resource value: 0x7f0600e5
+			public const int edtAcklm2 = 2131099877;
+			
+			// aapt resource value: 0x7f06016e
+			public const int edtBasKm = 2131100014;
+			
+			// aapt resource value: 0x7f0600d1
+			public const int edtBelgeNo = 2131099857;
+			
+			// aapt resource value: 0x7f06016f
+			public const int edtBitKm = 2131100015;
+			
+			// aapt resource value: 0x7f0601d1
+			public const int edtBTarih = 2131100113;
+			
+			// aapt resource value: 0x7f0601d2
+			public const int edtBul = 2131100114;
+			
+			// aapt resource value: 0x7f060044
+			public const int edtFiyat = 2131099716;
+			
+			// aapt resource value: 0x7f0601d3
+			public const int edtFtSeri = 2131100115;
+			
+			// aapt resource value: 0x7f0601d4
+			public const int edtFtSira = 2131100116;
+			
+			// aapt resource value: 0x7f0601d5
+			public const int edtIrsSeri = 2131100117;
+			
+			// aapt resource value: 0x7f0601d6
+			public const int edtIrsSira = 2131100118;
+			
+			// aapt resource value: 0x7f060046
+			public const int edtisk1 = 2131099718;
+			
+			// aapt resource value: 0x7f060049
+			public const int edtisk2 = 2131099721;
+			
+			// aapt resource value: 0x7f06004c
+			public const int edtisk3 = 2131099724;
+			
+			// aapt resource value: 0x7f06004f
+			public const int edtisk4 = 2131099727;
+			
+			// aapt resource value: 0x7f060052
+			public const int edtisk5 = 2131099730;
+			
+			// aapt resource value: 0x7f060055
+			public const int edtisk6 = 2131099733;
+			
+			// aapt resource value: 0x7f060058
+			public const int edtisk7 = 2131099736;
+			
+			// aapt resource value: 0x7f06005b
+			public const int edtisk8 = 2131099739;
+			
+			// aapt resource value: 0x7f0601d7
+			public const int edtKisit = 2131100119;
+			
+			// aapt resource value: 0x7f06016b
+			public const int edtLokalUrl = 2131100011;
+			
+			// aapt resource value: 0x7f060041
+			public const int edtMiktar = 2131099713;
+			
+			// aapt resource value: 0x7f0601d8
+			public const int edtPlasiyerKod = 2131100120;
+			
+			// aapt resource value: 0x7f0600d5
+			public const int edtSTarih = 2131099861;
+			
+			// aapt resource value: 0x7f0601d9
+			public const int edtTahAcklm = 2131100121;
+			
+			// aapt resource value: 0x7f0601da
+			public const int edtTahBakiye = 2131100122;
+			
+			// aapt resource value: 0x7f0601db
+			public const int edtTahBanka = 2131100123;
+			
+			// aapt resource value: 0x7f0601dc
+			public const int edtTahKrediKartNo = 2131100124;
+			
+			// aapt resource value: 0x7f0601dd
+			public const int edtTahMakbuzNo = 2131100125;
+			
+			// aapt resource value: 0x7f0601de
+			public const int edtTahSeri = 2131100126;
+			
+			// aapt resource value: 0x7f0601df
+			public const int edtTahTTarih = 2131100127;
+			
+			// aapt resource value: 0x7f0601e0
+			public const int edtTahTutar = 2131100128;
+			
+			// aapt resource value: 0x7f0601e1
+			public const int edtTahVTarih = 2131100129;
+			
+			// aapt resource value: 0x7f06005d
+			public const int edtvadegun = 2131099741;
+			
+			// aapt resource value: 0x7f0600d8
+			public const int edtVTarih = 2131099864;
+			
+			// aapt resource value: 0x7f0601e2
+			public const int edtYazPrinPort = 2131100130;
+			
+			// aapt resource value: 0x7f0601e3
+			public const int gridviewBdlSec = 2131100131;
+			
+			// aapt resource value: 0x7f0601e4
+			public const int HizliSipIBedelsizMiktarEditText = 2131100132;
+			
+			// aapt resource value: 0x7f0601e5
+			public const int HizliSipIFiyatTextView = 2131100133;
+			
+			// aapt resource value: 0x7f0601e6
+			public const int HizliSipIMaxTextView = 2131100134;
+			
+			// aapt resource value: 0x7f0601e7
+			public const int HizliSipIMiktarEditText = 2131100135;
+			
+			// aapt resource value: 0x7f0601e8
+			public const int HizliSipIMinTextView = 2131100136;
+			
+			// aapt resource value: 0x7f0601e9
+			public const int HizliSipRowHesapTextView = 2131100137;
+			
+			// aapt resource value: 0x7f0601ea
+			public const int HizliSipRowTutarTextView = 2131100138;
+			
+			// aapt resource value: 0x7f0601eb
+			public const int imgico = 2131100139;
+			
+			// aapt resource value: 0x7f0601ec
+			public const int Lbl_bt = 2131100140;
+			
+			// aapt resource value: 0x7f0601ed
+			public const int Lbl_but = 2131100141;
+			
+			// aapt resource value: 0x7f0601ee
+			public const int Lbl_but_hak = 2131100142;
+			
+			// aapt resource value: 0x7f0601ef
+			public const int lbl_butce = 2131100143;
+			
+			// aapt resource value: 0x7f0601f0
+			public const int lbl_butce_teklif = 2131100144;
+			
+			// aapt resource value: 0x7f0601f1
+			public const int lbl_butcek = 2131100145;
+			
+			// aapt resource value: 0x7f0601f2
+			public const int lbl_butceokl = 2131100146;
+			
+			// aapt resource value: 0x7f0601f3
+			public const int Lbl_butcex = 2131100147;
+			
+			// aapt resource value: 0x7f0601f4
+			public const int lbl_main = 2131100148;
+			
+			// aapt resource value: 0x7f0601f5
+			public const int Lbl_nt = 2131100149;
+			
+			// aapt resource value: 0x7f060152
+			public const int lblbarkod = 2131099986;
+			
+			// aapt resource value: 0x7f0601f6
+			public const int lblCalismaTarih = 2131100150;
+			
+			// aapt resource value: 0x7f0601f7
+			public const int lblDepMik = 2131100151;
+			
+			// aapt resource value: 0x7f0601f8
+			public const int lblFaaliyet = 2131100152;
+			
+			// aapt resource value: 0x7f0601f9
+			public const int lblisk1 = 2131100153;
+			
+			// aapt resource value: 0x7f0601fa
+			public const int lblisk2 = 2131100154;
+			
+			// aapt resource value: 0x7f0601fb
+			public const int lblisk3 = 2131100155;
+			
+			// aapt resource value: 0x7f0601fc
+			public const int lblisk4 = 2131100156;
+			
+			// aapt resource value: 0x7f0601fd
+			public const int lblisk5 = 2131100157;
+			
+			// aapt resource value: 0x7f0601fe
+			public const int lblisk6 = 2131100158;
+			
+			// aapt resource value: 0x7f0601ff
+			public const int lblisk7 = 2131100159;
+			
+			// aapt resource value: 0x7f060200
+			public const int lblisk8 = 2131100160;
+			
+			// aapt resource value: 0x7f060201
+			public const int lblMusteri = 2131100161;
+			
+			// aapt resource value: 0x7f060202
+			public const int lblSevk = 2131100162;
+			
+			// aapt resource value: 0x7f060203
+			public const int lblStokKod = 2131100163;
+			
+			// aapt resource value: 0x7f060151
+			public const int lblstokkod = 2131099985;
+			
+			// aapt resource value: 0x7f060204
+			public const int lblValue = 2131100164;
+			
+			// aapt resource value: 0x7f060205
+			public const int listBdlSec = 2131100165;
+			
+			// aapt resource value: 0x7f060206
+			public const int listvw = 2131100166;
+			
+			// aapt resource value: 0x7f060207
+			public const int lnOdeme = 2131100167;
+			
+			// aapt resource value: 0x7f060208
+			public const int lnOdemePlan = 2131100168;
+			
+			// aapt resource value: 0x7f060209
+			public const int lnTahBanka = 2131100169;
+			
+			// aapt resource value: 0x7f06020a
+			public const int lnTahKrediKartNo = 2131100170;
+			
+			// aapt resource value: 0x7f06020b
+			public const int lnTahSeri = 2131100171;
+			
+			// aapt resource value: 0x7f06020c
+			public const int lnTTarih = 2131100172;
+			
+			// aapt resource value: 0x7f06020d
+			public const int lnVTarih = 2131100173;
+			
+			// aapt resource value: 0x7f06020e
+			public const int lst_h_kriterleri = 2131100174;
+			
+			// aapt resource value: 0x7f06020f
+			public const int lstCariHar = 2131100175;
+			
+			// aapt resource value: 0x7f060210
+			public const int lstcrisk = 2131100176;
+			
+			// aapt resource value: 0x7f060211
+			public const int lstMis = 2131100177;
+			
+			// aapt resource value: 0x7f060212
+			public const int lstMus = 2131100178;
+			
+			// aapt resource value: 0x7f060213
+			public const int lstMusList = 2131100179;
+			
+			// aapt resource value: 0x7f060214
+			public const int lstStHar = 2131100180;
+			
+			// aapt resource value: 0x7f060215
+			public const int rdTahCek = 2131100181;
+			
+			// aapt resource value: 0x7f060216
+			public const int rdTahKrediKar = 2131100182;
+			
+			// aapt resource value: 0x7f060217
+			public const int rdTahNakit = 2131100183;
+			
+			// aapt resource value: 0x7f060218
+			public const int rdTahSenet = 2131100184;
+			
+			// aapt resource value: 0x7f060219
+			public const int rdTahsilat = 2131100185;
+			
+			// aapt resource value: 0x7f06021a
+			public const int RP_ASip_Form_btnANA = 2131100186;
+			
+			// aapt resource value: 0x7f06021b
+			public const int RP_CariHar_Form_btnANA = 2131100187;
+			
+			// aapt resource value: 0x7f06021c
+			public const int RP_Custom_Form_btnANA = 2131100188;
+			
+			// aapt resource value: 0x7f06021d
+			public const int RP_Custom_Form_rapParam = 2131100189;
+			
+			// aapt resource value: 0x7f06021e
+			public const int RP_StHar_Form_btnANA = 2131100190;
+			
+			// aapt resource value: 0x7f06021f
+			public const int RPrtCariHarRowMEM1 = 2131100191;
+			
+			// aapt resource value: 0x7f060220
+			public const int RPrtCariHarRowMEM2 = 2131100192;
+			
+			// aapt resource value: 0x7f060221
+			public const int RPrtCariHarRowMEM3 = 2131100193;
+			
+			// aapt resource value: 0x7f060222
+			public const int RPrtCariHarRowMEM4 = 2131100194;
+			
+			// aapt resource value: 0x7f060223
+			public const int RPrtCariHarRowMEM5 = 2131100195;
+			
+			// aapt resource value: 0x7f060224
+			public const int RPrtCariHarRowMEM6 = 2131100196;
+			
+			// aapt resource value: 0x7f060225
+			public const int RPrtStHarRowMEM1 = 2131100197;
+			
+			// aapt resource value: 0x7f060226
+			public const int RPrtStHarRowMEM2 = 2131100198;
+			
+			// aapt resource value: 0x7f060227
+			public const int RPrtStHarRowMEM3 = 2131100199;
+			
+			// aapt resource value: 0x7f060228
+			public const int RPrtStHarRowMEM4 = 2131100200;
+			
+			// aapt resource value: 0x7f060229
+			public const int RPrtStHarRowMEM5 = 2131100201;
+			
+			// aapt resource value: 0x7f06022a
+			public const int RPrtStHarRowMEM6 = 2131100202;
+			
+			// aapt resource value: 0x7f06022b
+			public const int RPrtStHarRowMEM7 = 2131100203;
+			
+			// aapt resource value: 0x7f06022c
+			public const int RPrtTefatTutarRowMEM1 = 2131100204;
+			
+			// aapt resource value: 0x7f06022d
+			public const int RPrtTefatTutarRowMEM2 = 2131100205;
+			
+			// aapt resource value: 0x7f06022e
+			public const int RPrtTefatTutarRowMEM3 = 2131100206;
+			
+			// aapt resource value: 0x7f06022f
+			public const int RPrtTefatTutarRowMEM4 = 2131100207;
+			
+			// aapt resource value: 0x7f060230
+			public const int RPrtTefatTutarRowMEM5 = 2131100208;
+			
+			// aapt resource value: 0x7f060231
+			public const int RPrtTefatTutarRowMEM6 = 2131100209;
+			
+			// aapt resource value: 0x7f060232
+			public const int RPrtTefatTutarRowMEM7 = 2131100210;
+			
+			// aapt resource value: 0x7f060233
+			public const int RPrtTefatTutarRowMEM8 = 2131100211;
+			
+			// aapt resource value: 0x7f060234
+			public const int RPrtTefatTutarRowMEM9 = 2131100212;
+			
+			// aapt resource value: 0x7f060235
+			public const int SGirBelgeRowCode = 2131100213;
+			
+			// aapt resource value: 0x7f060236
+			public const int SGirBelgeRowMiktar = 2131100214;
+			
+			// aapt resource value: 0x7f060237
+			public const int SGirBelgeRowPrice = 2131100215;
+			
+			// aapt resource value: 0x7f060238
+			public const int SGirBelgeRowSiparisMiktar = 2131100216;
+			
+			// aapt resource value: 0x7f060239
+			public const int Sip_Kalem_btn_altkalem = 2131100217;
+			
+			// aapt resource value: 0x7f06023a
+			public const int Sip_Kalem_Btn_Ara_BarkodT = 2131100218;
+			
+			// aapt resource value: 0x7f06023b
+			public const int Sip_Kalem_Btn_AraT = 2131100219;
+			
+			// aapt resource value: 0x7f06023c
+			public const int Sip_Kalem_Btn_AraT_zhizli = 2131100220;
+			
+			// aapt resource value: 0x7f06023d
+			public const int Sip_Kalem_Btn_filtre = 2131100221;
+			
+			// aapt resource value: 0x7f06023e
+			public const int Sip_Kalem_Btn_filtre_zhizli = 2131100222;
+			
+			// aapt resource value: 0x7f06023f
+			public const int Sip_Kalem_Btn_Geri = 2131100223;
+			
+			// aapt resource value: 0x7f060240
+			public const int Sip_Kalem_Btn_Geri_zhizli = 2131100224;
+			
+			// aapt resource value: 0x7f060241
+			public const int Sip_Kalem_Btn_Kapat = 2131100225;
+			
+			// aapt resource value: 0x7f060242
+			public const int Sip_Kalem_Btn_Kapat_zhizli = 2131100226;
+			
+			// aapt resource value: 0x7f060243
+			public const int Sip_Kalem_Btn_Sepet = 2131100227;
+			
+			// aapt resource value: 0x7f060244
+			public const int Sip_Kalem_Btn_SepetKapat = 2131100228;
+			
+			// aapt resource value: 0x7f060245
+			public const int Sip_Kalem_Btn_SepetP = 2131100229;
+			
+			// aapt resource value: 0x7f060246
+			public const int Sip_Kalem_btn_tavan = 2131100230;
+			
+			// aapt resource value: 0x7f060247
+			public const int Sip_Kalem_ButceBilgiPanel = 2131100231;
+			
+			// aapt resource value: 0x7f060248
+			public const int Sip_Kalem_chk_depo = 2131100232;
+			
+			// aapt resource value: 0x7f060249
+			public const int Sip_Kalem_Chk_sarj = 2131100233;
+			
+			// aapt resource value: 0x7f06024a
+			public const int Sip_Kalem_Edt_Ara = 2131100234;
+			
+			// aapt resource value: 0x7f06024b
+			public const int Sip_Kalem_Edt_Ara_zhizli = 2131100235;
+			
+			// aapt resource value: 0x7f06024c
+			public const int Sip_Kalem_Grd = 2131100236;
+			
+			// aapt resource value: 0x7f06024d
+			public const int Sip_Kalem_Grd_Sepet = 2131100237;
+			
+			// aapt resource value: 0x7f06024e
+			public const int Sip_Kalem_Grd_SepetGir = 2131100238;
+			
+			// aapt resource value: 0x7f06024f
+			public const int Sip_Kalem_Grd_zhizli = 2131100239;
+			
+			// aapt resource value: 0x7f060250
+			public const int Sip_Kalem_lbl_sepet = 2131100240;
+			
+			// aapt resource value: 0x7f060251
+			public const int Sip_Kalem_lbl_sepet2 = 2131100241;
+			
+			// aapt resource value: 0x7f060252
+			public const int Sip_Kalem_lbl_sepet3 = 2131100242;
+			
+			// aapt resource value: 0x7f060253
+			public const int Sip_Kalem_Lbl_Toplam = 2131100243;
+			
+			// aapt resource value: 0x7f060254
+			public const int Sip_Kalem_Lbl_Toplam_zhizli = 2131100244;
+			
+			// aapt resource value: 0x7f060255
+			public const int Sip_Kalem_Tb = 2131100245;
+			
+			// aapt resource value: 0x7f060256
+			public const int Sip_Kalem_Tb_zhizli = 2131100246;
+			
+			// aapt resource value: 0x7f060257
+			public const int sipa_bdl = 2131100247;
+			
+			// aapt resource value: 0x7f060258
+			public const int sipa_button2 = 2131100248;
+			
+			// aapt resource value: 0x7f060259
+			public const int sipa_buttonFoto = 2131100249;
+			
+			// aapt resource value: 0x7f06025a
+			public const int sipa_buttons = 2131100250;
+			
+			// aapt resource value: 0x7f06025b
+			public const int sipa_buttonyeni = 2131100251;
+			
+			// aapt resource value: 0x7f06025c
+			public const int sipa_depo = 2131100252;
+			
+			// aapt resource value: 0x7f06025d
+			public const int sipa_fy = 2131100253;
+			
+			// aapt resource value: 0x7f06025e
+			public const int sipa_isk = 2131100254;
+			
+			// aapt resource value: 0x7f06025f
+			public const int sipa_isk5 = 2131100255;
+			
+			// aapt resource value: 0x7f060260
+			public const int sipa_isk7 = 2131100256;
+			
+			// aapt resource value: 0x7f060261
+			public const int sipa_isk8 = 2131100257;
+			
+			// aapt resource value: 0x7f060149
+			public const int sipa_lblFoto = 2131099977;
+			
+			// aapt resource value: 0x7f060262
+			public const int sipa_mik = 2131100258;
+			
+			// aapt resource value: 0x7f060263
+			public const int sipa_txt1 = 2131100259;
+			
+			// aapt resource value: 0x7f060264
+			public const int sipa_txt2 = 2131100260;
+			
+			// aapt resource value: 0x7f060265
+			public const int splash_lblwortcomment = 2131100261;
+			
+			// aapt resource value: 0x7f060266
+			public const int spnCariForm_Grup1 = 2131100262;
+			
+			// aapt resource value: 0x7f060267
+			public const int spnCariForm_Grup2 = 2131100263;
+			
+			// aapt resource value: 0x7f060268
+			public const int spnCariForm_Grup3 = 2131100264;
+			
+			// aapt resource value: 0x7f060269
+			public const int spnCariForm_Grup4 = 2131100265;
+			
+			// aapt resource value: 0x7f06026a
+			public const int spnCariForm_Grup5 = 2131100266;
+			
+			// aapt resource value: 0x7f06026b
+			public const int stok_mik = 2131100267;
+			
+			// aapt resource value: 0x7f06026c
+			public const int textView1 = 2131100268;
+			
+			// aapt resource value: 0x7f06026d
+			public const int txtadres1 = 2131100269;
+			
+			// aapt resource value: 0x7f06026e
+			public const int txtadres2 = 2131100270;
+			
+			// aapt resource value: 0x7f06026f
+			public const int txtBdlSecBaslik = 2131100271;
+			
+			// aapt resource value: 0x7f060270
+			public const int txtBdlSecBaslik2 = 2131100272;
+			
+			// aapt resource value: 0x7f060271
+			public const int txtBdlSecBaslik3 = 2131100273;
+			
+			// aapt resource value: 0x7f060272
+			public const int txteposta = 2131100274;
+			
+			// aapt resource value: 0x7f060273
+			public const int txtgrup1 = 2131100275;
+			
+			// aapt resource value: 0x7f060274
+			public const int txtgrup2 = 2131100276;
+			
+			// aapt resource value: 0x7f060275
+			public const int txtgrup3 = 2131100277;
+			
+			// aapt resource value: 0x7f060276
+			public const int txtgrup4 = 2131100278;
+			
+			// aapt resource value: 0x7f060277
+			public const int txtgrup5 = 2131100279;
+			
+			// aapt resource value: 0x7f060278
+			public const int txtharlistfirst = 2131100280;
+			
+			// aapt resource value: 0x7f060279
+			public const int txtharlistfourth = 2131100281;
+			
+			// aapt resource value: 0x7f06027a
+			public const int txtharlistsecond = 2131100282;
+			
+			// aapt resource value: 0x7f06027b
+			public const int txtharlistthird = 2131100283;
+			
+			// aapt resource value: 0x7f06027c
+			public const int txthelpmenulistname = 2131100284;
+			
+			// aapt resource value: 0x7f06027d
+			public const int txtilce = 2131100285;
+			
+			// aapt resource value: 0x7f06027e
+			public const int txtinfolistfirst = 2131100286;
+			
+			// aapt resource value: 0x7f06027f
+			public const int txtinfolistsecond = 2131100287;
+			
+			// aapt resource value: 0x7f060280
+			public const int txtkisaunvan = 2131100288;
+			
+			// aapt resource value: 0x7f060281
+			public const int txtm2 = 2131100289;
+			
+			// aapt resource value: 0x7f060282
+			public const int txtpicklistname = 2131100290;
+			
+			// aapt resource value: 0x7f060283
+			public const int txtspinner = 2131100291;
+			
+			// aapt resource value: 0x7f060284
+			public const int txtsubeno = 2131100292;
+			
+			// aapt resource value: 0x7f060285
+			public const int txttel = 2131100293;
+			
+			// aapt resource value: 0x7f060286
+			public const int txtunvan = 2131100294;
+			
+			// aapt resource value: 0x7f060287
+			public const int txtvd = 2131100295;
+			
+			// aapt resource value: 0x7f060288
+			public const int txtvn = 2131100296;
+			
+			// aapt resource value: 0x7f060289
+			public const int uiAd = 2131100297;
+			
+			// aapt resource value: 0x7f06028a
+			public const int uiAltCode = 2131100298;
+			
+			// aapt resource value: 0x7f06028b
+			public const int uiEkAlanEtiketInfo = 2131100299;
+			
+			// aapt resource value: 0x7f06028c
+			public const int uiFirmCode = 2131100300;
+			
+			// aapt resource value: 0x7f06028d
+			public const int uiImg = 2131100301;
+			
+			// aapt resource value: 0x7f06028e
+			public const int uiKod = 2131100302;
+			
+			// aapt resource value: 0x7f06028f
+			public const int uiUstCode = 2131100303;
+			
 			static Id()
 			{
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1060,6 +1969,144 @@ namespace MelmeFen
 			// aapt resource value: 0x7f030030
 			public const int wview = 2130903088;
 			
+			// aapt resource value: 0x7f030031
+			public const int BaseListElement = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int BelgeYakalaRow = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int CariOzellikListContent = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int Dialog_BdlSec = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int dialogLayout = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int dlg_kalemgrup = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int Form_KalemDetay = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int FormBelge = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int FormServis = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int FormTah = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int FormZiyaret = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int h_list = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int help_haritalist = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int help_infolist = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int help_picklist = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int help_spinner = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int HizliSipRow = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int InfoListContent = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int keyboardinputlayout = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int main_menu_list = 2130903108;
+			
+			// aapt resource value: 0x7f030045
+			public const int main_splash = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int MainSayfasi = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int MusBilgiForm = 2130903111;
+			
+			// aapt resource value: 0x7f03000b
+			public const int musInfo = 2130903051;
+			
+			// aapt resource value: 0x7f03000c
+			public const int MusList = 2130903052;
+			
+			// aapt resource value: 0x7f030048
+			public const int MusRehberi = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int my_spinner_item = 2130903113;
+			
+			// aapt resource value: 0x7f03000e
+			public const int NotAl = 2130903054;
+			
+			// aapt resource value: 0x7f03004a
+			public const int RP_ASip_Form = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int RP_ASipListContent = 2130903115;
+			
+			// aapt resource value: 0x7f03004c
+			public const int RP_CariHar_Form = 2130903116;
+			
+			// aapt resource value: 0x7f03004d
+			public const int RP_Custom_Form = 2130903117;
+			
+			// aapt resource value: 0x7f03004e
+			public const int RP_StHar_Form = 2130903118;
+			
+			// aapt resource value: 0x7f03004f
+			public const int RPrtCariHarRow = 2130903119;
+			
+			// aapt resource value: 0x7f030050
+			public const int RPrtStHarRow = 2130903120;
+			
+			// aapt resource value: 0x7f030051
+			public const int RPrtTefatTutarRow = 2130903121;
+			
+			// aapt resource value: 0x7f030052
+			public const int SepetGirRow = 2130903122;
+			
+			// aapt resource value: 0x7f030053
+			public const int SimpleSpinnerItem = 2130903123;
+			
+			// aapt resource value: 0x7f030054
+			public const int sip_kalem_liste_ixvono = 2130903124;
+			
+			// aapt resource value: 0x7f030055
+			public const int sip_kalem_sepetgir_liste_ixvono = 2130903125;
+			
+			// aapt resource value: 0x7f030056
+			public const int sip_kalem_sepetsec_liste_ixvono = 2130903126;
+			
+			// aapt resource value: 0x7f030057
+			public const int SipaRow = 2130903127;
+			
+			// aapt resource value: 0x7f030058
+			public const int SpinnerItem = 2130903128;
+			
+			// aapt resource value: 0x7f030059
+			public const int support_simple_spinner_dropdown_item = 2130903129;
+			
+			// aapt resource value: 0x7f03001b
+			public const int YeniNokta = 2130903067;
+			
+			// aapt resource value: 0x7f03005a
+			public const int Zquickorder_kalem_liste_ixvono = 2130903130;
+			
 			static Layout()
 			{
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1103,6 +2150,12 @@ namespace MelmeFen
 			
 			// aapt resource value: 0x7f050002
 			public const int keypad_button = 2131034114;
+			
+			// aapt resource value: 0x7f050003
+			public const int FullHeightDialog = 2131034115;
+			
+			// aapt resource value: 0x7f050004
+			public const int Theme_NoTitleBar = 2131034116;
 			
 			static Style()
 			{
