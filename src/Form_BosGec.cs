@@ -10,8 +10,8 @@ using Android.Widget;
 namespace MelmeFen
 {
     /// <summary>
-    /// Skip-visit screen. A tapped reason from TblSebep is recorded for the customer, and the
-    /// visit is then ended as "Ziyaret Sonu" ends it, back to the customer list.
+    /// Skip-visit screen. The reason picked from TblSebep is recorded for the customer on save,
+    /// and the visit is then ended as "Ziyaret Sonu" ends it, back to the customer list.
     /// </summary>
     public class Form_BosGec
     {
@@ -26,8 +26,9 @@ namespace MelmeFen
             carikod = cariKod;
             _ac.appActivity.SetContentView(Resource.Layout.frm_bosgec);
 
-            ListView listView = _ac.appActivity.FindViewById<ListView>(Resource.Id.bg_lst);
-            Button btnGeri = _ac.appActivity.FindViewById<Button>(Resource.Id.bg_btngeri);
+            Spinner cbnSebep = _ac.appActivity.FindViewById<Spinner>(Resource.Id.bs_cbnbosgec);
+            Button btnKaydet = _ac.appActivity.FindViewById<Button>(Resource.Id.bs_btnsave);
+            Button btnGeri = _ac.appActivity.FindViewById<Button>(Resource.Id.bs_btngeri);
 
             btnGeri.Click += delegate
             {
@@ -59,11 +60,13 @@ namespace MelmeFen
             }
 
             ArrayAdapter<string> adapter = new ArrayAdapter<string>(_ac.appActivity, Resource.Layout.BaseListElement, lstSebep);
-            listView.Adapter = adapter;
+            cbnSebep.Adapter = adapter;
 
-            listView.ItemClick += (object sender, Android.Widget.AdapterView.ItemClickEventArgs args) =>
+            btnKaydet.Click += delegate
             {
-                if (TZiyaret.Ekle_BosGec(_ac.baglanti, carikod, DateTime.Now, lstKod[args.Position]))
+                if (cbnSebep.SelectedItemPosition < 0)
+                    return;
+                if (TZiyaret.Ekle_BosGec(_ac.baglanti, carikod, DateTime.Now, lstKod[cbnSebep.SelectedItemPosition]))
                 {
                     // Ziyaret sonu, Form_Ziyaret'teki "5" gibi (konum kaydı yok)
                     _ac.baglanti.RotaKod = "";
