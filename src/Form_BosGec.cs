@@ -64,9 +64,9 @@ namespace MelmeFen
 
             btnKaydet.Click += delegate
             {
-                if (cbnSebep.SelectedItemPosition < 0)
+                if (cbnSebep.SelectedItemId < 0)
                     return;
-                if (TZiyaret.Ekle_BosGec(_ac.baglanti, carikod, DateTime.Now, lstKod[cbnSebep.SelectedItemPosition]))
+                if (TZiyaret.Ekle_BosGec(_ac.baglanti, carikod, DateTime.Now, lstKod[(int)cbnSebep.SelectedItemId]))
                 {
                     // Ziyaret sonu, Form_Ziyaret'teki "5" gibi (konum kaydı yok)
                     _ac.baglanti.RotaKod = "";
