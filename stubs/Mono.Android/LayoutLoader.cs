@@ -17,7 +17,7 @@ namespace Android.Runtime
 	internal static class ResourceTable
 	{
 		private static readonly Dictionary<string, Dictionary<string, int>> byName = new Dictionary<string, Dictionary<string, int>>();
-		private static readonly Dictionary<string, Dictionary<int, string>> byValue = new Dictionary<string, Dictionary<int, string>>();
+		private static readonly Dictionary<string, Dictionary<int, List<string>>> byValue = new Dictionary<string, Dictionary<int, List<string>>>();
 		private static readonly object sync = new object();
 
 		private static Type ResourceType(Assembly asm)
@@ -48,7 +48,7 @@ namespace Android.Runtime
 			if (byName.ContainsKey(key))
 				return;
 			var names = new Dictionary<string, int>();
-			var values = new Dictionary<int, string>();
+			var values = new Dictionary<int, List<string>>();
 			Type res = asm == null ? null : ResourceType(asm);
 			Type nested = res == null ? null : res.GetNestedType(kind);
 			if (nested != null)
@@ -59,8 +59,10 @@ namespace Android.Runtime
 						continue;
 					int v = (int)f.GetValue(null);
 					names[f.Name] = v;
-					if (!values.ContainsKey(v))
-						values[v] = f.Name;
+					List<string> same;
+					if (!values.TryGetValue(v, out same))
+						values[v] = same = new List<string>();
+					same.Add(f.Name);
 				}
 			}
 			byName[key] = names;
@@ -69,13 +71,20 @@ namespace Android.Runtime
 
 		internal static string Name(Assembly asm, string kind, int value)
 		{
+			List<string> all = Names(asm, kind, value);
+			return all.Count == 0 ? null : all[0];
+		}
+
+		/// <summary>Every name with this value (the app may give one value several names).</summary>
+		internal static List<string> Names(Assembly asm, string kind, int value)
+		{
 			if (asm == null)
-				return null;
+				return new List<string>();
 			lock (sync)
 			{
 				Load(asm, kind);
-				string n;
-				return byValue[asm.FullName + "+" + kind].TryGetValue(value, out n) ? n : null;
+				List<string> n;
+				return byValue[asm.FullName + "+" + kind].TryGetValue(value, out n) ? n : new List<string>();
 			}
 		}
 
@@ -91,9 +100,15 @@ namespace Android.Runtime
 			}
 		}
 
+		/// <summary>The layout's name; of names sharing the value, the one with a layout file.</summary>
 		internal static string LayoutName(Assembly asm, int value)
 		{
-			return Name(asm, "Layout", value);
+			List<string> all = Names(asm, "Layout", value);
+			string dir = Path.Combine(ResourcesDir(asm), "layout");
+			foreach (string n in all)
+				if (File.Exists(Path.Combine(dir, n + ".axml")) || File.Exists(Path.Combine(dir, n + ".xml")))
+					return n;
+			return all.Count == 0 ? null : all[0];
 		}
 
 		internal static string IdName(Assembly asm, int value)
