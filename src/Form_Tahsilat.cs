@@ -181,6 +181,7 @@ namespace MelmeFen
 				try {
 					bool doKaydet = false;
 					TTahsilat tTah = new TTahsilat(_ac.baglanti);
+					if (pId != -1) tTah.Kayit_Ac(pId);
 					tTah.CariKod = carikod;
 					switch (rg.CheckedRadioButtonId) {
 					case Resource.Id.rdTahNakit:
@@ -217,6 +218,7 @@ namespace MelmeFen
 						 tTah.Doviz = _ac.baglanti.Doviz;
 						 tTah.DovizKur = 1;
 						 tTah.Borclu = _ac.baglanti.memKrediG[Convert.ToInt32(cbnOdePlan.SelectedItemId)].Kod;
+						 tTah.KrediKartNo = edtKartNo.Text;
 						 tTah.DovizTutar = tTah.Tutar * tTah.DovizKur;
 						 tTah.Tip = "K";
 						 if (tTah.Tutar != 0) {
@@ -349,6 +351,8 @@ namespace MelmeFen
 					edtAcklm.Text=tTah.Acklm;
 					edtTutar.Text=tTah.Tutar.ToString();              
 					
+					edtKartNo.Text = tTah.KrediKartNo;
+					cbnOdePlan.SetSelection(_ac.baglanti.memKrediG.FindIndex(x => x.Kod == tTah.Borclu), true);
 					RadioButton rdmk = _ac.appActivity.FindViewById<RadioButton>(Resource.Id.rdTahKrediKar);
 					rdmk.Checked = true;
 				}

@@ -1965,7 +1965,7 @@ namespace MelmeFen
 												sayfatoplam = sayfatoplam + belge.BrutTutar - belge.KalemIskTutar;
 											}
 											ar = "h";
-											if (dz.Kod != 600 && siraYazildi == false)
+											if (siraYazildi == false)
 											{
 												siraNo++;
 												siraYazildi = true;
@@ -1973,7 +1973,7 @@ namespace MelmeFen
 												// written in columns 1–3 of the item's first line.
 												if (baglanti.Parametre.EkParam.IndexOf("YAZSIRANO") != -1)
 												{
-													rowLines[lineCount] = Ekle_Str(tmp, siraNo + ".", 1, 3, 0);
+													rowLines[lineCount] = Ekle_Str((String[])rowLines[lineCount], siraNo + ".", 1, 3, 0);
 												}
 											}
 
