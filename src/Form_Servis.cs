@@ -384,7 +384,7 @@ namespace MelmeFen
                 // The licence service address is built from the stored local URL, not the text
                 // currently in the box, so an edited address takes effect only after saving.
                 string myurl = @"http://" + baglanti.Parametre.WEBSERVIS_Local_Url + @"/DNPCESERVIS/service.asmx";
-                Service mywebservice = new Service();
+                DNPCESERVIS.Service mywebservice = new DNPCESERVIS.Service();
                 mywebservice.Url = myurl;
                 try
                 {
