@@ -50,22 +50,17 @@ namespace AndroidHost
 		}
 
 		/// <summary>
-		/// Loads the app (default: MelmeFen.dll beside this program), creates its MainLauncher
-		/// activity and runs OnCreate(null) on the UI thread; returns the screen once idle.
+		/// Loads the app (default: the MelmeFen assembly of this program or test run), creates its
+		/// MainLauncher activity and runs OnCreate(null) on the UI thread; returns the screen once idle.
 		/// </summary>
 		public string Start(string appPath = null)
 		{
-			if (appPath == null)
-			{
-				string dir = Path.GetDirectoryName(typeof(Host).Assembly.Location);
-				appPath = Path.Combine(dir, "MelmeFen.dll");
-			}
-			AppAssembly = Assembly.LoadFrom(appPath);
+			AppAssembly = appPath == null ? Assembly.Load("MelmeFen") : Assembly.LoadFrom(appPath);
 			Type launcher = AppAssembly.GetTypes().FirstOrDefault(t =>
 				typeof(Activity).IsAssignableFrom(t) &&
 				t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(a => a.MainLauncher));
 			if (launcher == null)
-				throw new InvalidOperationException("No [Activity(MainLauncher = true)] class in " + appPath);
+				throw new InvalidOperationException("No [Activity(MainLauncher = true)] class in " + AppAssembly.Location);
 
 			HostState.Reset();
 			HostState.Output = Print;
