@@ -98,7 +98,7 @@ namespace AndroidHost
 		{
 			if (v.Id == 0)
 				return null;
-			return ResourceTable.IdName(asm, v.Id) ?? "#" + v.Id;
+			return v.LayoutIdName ?? ResourceTable.IdName(asm, v.Id) ?? "#" + v.Id;
 		}
 
 		private static string Hidden(View v)
@@ -132,7 +132,10 @@ namespace AndroidHost
 				parts.Add("url " + (wv.Url ?? "(none)"));
 			RadioGroup rg = v as RadioGroup;
 			if (rg != null && rg.CheckedRadioButtonId != -1)
-				parts.Add("checked " + (ResourceTable.IdName(asm, rg.CheckedRadioButtonId) ?? "#" + rg.CheckedRadioButtonId));
+			{
+				View rb = rg.FindViewTraversal(rg.CheckedRadioButtonId);
+				parts.Add("checked " + (rb != null ? IdName(rb) : ResourceTable.IdName(asm, rg.CheckedRadioButtonId) ?? "#" + rg.CheckedRadioButtonId));
+			}
 			if (!v.Enabled)
 				parts.Add("(disabled)");
 			if (v.HasFocus)

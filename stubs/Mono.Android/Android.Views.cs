@@ -57,7 +57,16 @@ namespace Android.Views
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
 		public event EventHandler<KeyEventArgs> KeyPress;
 
-		public virtual int Id { get; set; }
+		private int id;
+
+		/// <summary>The id's name in the layout it was inflated from (ids may have several names).</summary>
+		internal string LayoutIdName;
+
+		public virtual int Id
+		{
+			get { return id; }
+			set { id = value; LayoutIdName = null; }
+		}
 
 		public ViewStates Visibility
 		{

@@ -237,6 +237,7 @@ namespace Android.Views
 				if (value == null)
 					throw new InvalidOperationException("Layout id " + id + " has no Resource.Id." + idName + " constant.");
 				v.Id = value.Value;
+				v.LayoutIdName = idName;
 			}
 			string text = Text(asm, Attr(e, "text"));
 			TextView tv = v as TextView;
