@@ -1,0 +1,18 @@
+using Xunit;
+
+namespace MelmeFen.Tests
+{
+	public class HostTests : AppTest
+	{
+		[Fact]
+		public void FreshHomeShowsSplashBuildsDatabaseAndOpensMainMenu()
+		{
+			string screen = Host.Start();
+
+			Assert.Contains("Db Oluştu.", Host.Toasts);
+			Assert.Contains("=== act_main: MainSayfasi ===", screen);
+			Assert.Contains("listView1 ListView (8 rows)", screen);
+			Assert.True(System.IO.File.Exists(DbPath));
+		}
+	}
+}
