@@ -383,8 +383,7 @@ namespace MelmeFen
                     }
 
                     this.belge.BelgeNo  = edtBelgeNo.Text;
-                    // This handler does not read the payment-type spinner. The value set when the
-                    // document was loaded or created is what gets passed on.
+                    this.belge.FisOdemeTip = ((AdapterView)cbnotip).SelectedItemId == 0 ? TFisOdemeTip.otAcik : TFisOdemeTip.otKapali;
                     this.belge.IsKdvDah = chkKdv.Checked;
 
                     //Açıklamalar        
@@ -687,8 +686,7 @@ namespace MelmeFen
                 this.belge.Acklm1 = edtAcklm.Text;
                 this.belge.Acklm2 = edtAcklm2.Text;
 
-                // Unlike the first form, this handler saves the payment type. Spinner id 0 means
-                // open, and any other value means closed.
+                // Spinner id 0 means open, and any other value means closed.
                 if (((AdapterView)cbnotip).SelectedItemId == 0)
                 {
                     this.belge.FisOdemeTip = TFisOdemeTip.otAcik;
