@@ -212,7 +212,8 @@ namespace MelmeFen {
 								}
 								// k is the document's own line object. From here on, assignments
 								// change the document directly, even when a later check returns
-								// early.
+								// early; a new line is taken out again when the minimum or multiple
+								// check fails.
 								TBelgeDetay k = (TBelgeDetay)pBelge.BelgeKalem[inx];
 								double pay = 1;
 								double payda = 1;
@@ -235,6 +236,7 @@ namespace MelmeFen {
 									if (i < k.Stok.SatisMin) {
 										TGenelFuncs.Goster_UyarMsg("Belirenen min.satış miktarının altında giriş yapamazsınız! Min:" + k.Stok.SatisMin, _ac.appActivity);
 										ok = false;
+										if (pInx == -1) { pBelge.BelgeKalem.RemoveAt(inx); }
 										return;
 									}
 								}
@@ -249,6 +251,7 @@ namespace MelmeFen {
 									if (satKatStr.IndexOf(".") != -1) {
 										TGenelFuncs.Goster_UyarMsg("Belirenen satış miktar katlarının haricinde giriş yapamazsınız! Kat:" + k.Stok.SatisKat, _ac.appActivity);
 										ok = false;
+										if (pInx == -1) { pBelge.BelgeKalem.RemoveAt(inx); }
 										return;
 									}
 								}
