@@ -1620,7 +1620,7 @@ namespace MelmeFen
           "           AND K.Tip = 'M' " +
           "           AND K.Kod = '" + belge.CariKod + "'" +
           "        )" +
-          "     )" +
+          "     ))" +
           "  ORDER BY U.SepetKod, U.Tanim ");
                 int n = 0;
                 while (tmpSorgu.Kayit_Sonraki())
