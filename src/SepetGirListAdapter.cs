@@ -137,12 +137,12 @@ namespace MelmeFen
                                     for (int fi = 0; fi < this.aryKalem.Count; fi++)
                                     {
                                         TSepetKalem sk = (TSepetKalem)this.aryKalem[fi];
-                                        if (sk.tip == "V")
+                                        if (sk.tip == "B")
                                         {
                                             topharc += sk.miktar;
                                         }
                                     }
-                                    // Sum of all "V" items with this row's old value replaced by
+                                    // Sum of all "B" items with this row's old value replaced by
                                     // the new one; for example sum 10, old 2, new 5 gives 13.
                                     topharc = topharc - fark + miktar;
 
