@@ -750,6 +750,7 @@ namespace MelmeFen
 
 					if (keydlg.isresultok)
 					{
+						if (keydlg.datainx == 7) { keydlg.data.isk7 = keydlg.resultint; } else if (keydlg.datainx == 5) { keydlg.data.isk5 = keydlg.resultint; } else if (keydlg.datainx == 8) { keydlg.data.isk8 = keydlg.resultint; }
 						// The discount limit check runs only when the parameter is enabled and the
 						// entered value is nonzero. A throwaway document is built from copies of
 						// every current line, using exchange rate 1, so the check sees the whole
