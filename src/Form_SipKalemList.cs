@@ -128,6 +128,7 @@ namespace MelmeFen
                             {
                                 lstKalem[i].KalemBelge.Isk5 = lstKalem[i].isk5;
                                 lstKalem[i].KalemBelge.Isk8 = lstKalem[i].isk8;
+                                lstKalem[i].KalemBelge.Isk7 = lstKalem[i].isk7;
 
                                 if (lstKalem[i].KalemBelge.Isk8 == 0)
                                 {
