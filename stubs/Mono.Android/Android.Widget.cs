@@ -431,7 +431,10 @@ namespace Android.Widget
 				old = Rows.ToArray();
 			for (int i = 0; i < n; i++)
 			{
-				View v = a.GetView(i, i < old.Length ? old[i] : null, this);
+				// A row holding the focused view stays as it is: Android does not lay the list out
+				// again while the user types into one of its rows.
+				View o = i < old.Length ? old[i] : null;
+				View v = HoldsFocus(o) ? o : a.GetView(i, o, this);
 				if (v != null)
 					v.ParentGroup = this;
 				drawn.Add(v);
@@ -443,6 +446,16 @@ namespace Android.Widget
 				Rows.Clear();
 				Rows.AddRange(drawn);
 			}
+		}
+
+		private static bool HoldsFocus(View row)
+		{
+			if (row == null)
+				return false;
+			foreach (View d in row.Descendants())
+				if (d.HasFocus)
+					return true;
+			return false;
 		}
 
 		internal View RowAt(int position)
