@@ -1393,7 +1393,7 @@ namespace MelmeFen
                     {
                         try
                         {
-                            pBelge.Kayit_Ekle();
+                            if (frmBelge.Id == -1) pBelge.Kayit_Ekle(); else pBelge.Kayit_Duzelt();
 
 
                             // Tekrar Friendlist...
