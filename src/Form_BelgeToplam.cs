@@ -11,8 +11,9 @@ namespace MelmeFen
 {
     /// <summary>
     /// Totals screen of a document, opened when its item list is closed. Back returns to the item
-    /// list; save stores the document, updates the van stock, prints it, sends it online where
-    /// that is set, and returns to the customer's visit screen.
+    /// list; save stores the document (its stored lines are what lowers the van stock in
+    /// TGenelFuncs.Al_DepoListe), prints it, sends it online where that is set, and returns to the
+    /// customer's visit screen.
     /// </summary>
     public class Form_BelgeToplam
     {
@@ -56,12 +57,6 @@ namespace MelmeFen
                         belge.Kayit_Duzelt();
                     }
                     ac.baglanti.isZiyaret = true;
-
-                    // Araç deposu satış faturası ve irsaliyede güncelleniyor
-                    if ((belge.FisBelgeTip == TFisBelgeTip.btFatura || belge.FisBelgeTip == TFisBelgeTip.btIrsaliye) && belge.FisBelgeTur == TFisBelgeTur.btSatis)
-                    {
-                        belge.Guncelle_Depo(frmBelge.aracDepoList);
-                    }
 
                     if (belge.FisBelgeTip == TFisBelgeTip.btSiparis || belge.FisBelgeTip == TFisBelgeTip.btIrsaliye || belge.FisBelgeTip == TFisBelgeTip.btFatura)
                     {
