@@ -3110,9 +3110,9 @@ namespace MelmeFen
 						nakliyeyekun = sayfatoplam;
 						Hazirla_Fatura (1, pIsYazdir, pageslen + 1 == totalpage);
 						// From the second page on, sales waybills and sales invoices take a new
-						// series number. The number is fetched after the page is laid out, so it
-						// takes effect on the following page.
-						if (pageslen != 0) {
+						// series number. The number is fetched after a page is laid out, for the
+						// following page, so none is fetched after the last page.
+						if (pageslen + 1 != totalpage) {
 							if (fatura.FisBelgeTip == TFisBelgeTip.btIrsaliye) {
 								if (fatura.FisBelgeTur == TFisBelgeTur.btSatis) {
 									fatura.BelgeNo = fatura.Al_IrsSeriSira ();
