@@ -22,6 +22,11 @@ Actions: " + Host.ActionsHelp;
 
 		public static int Main(string[] args)
 		{
+			// Actions and screens are UTF-8 whatever the locale (Turkish text).
+			var utf8 = new System.Text.UTF8Encoding(false);
+			Console.SetOut(new StreamWriter(Console.OpenStandardOutput(), utf8) { AutoFlush = true });
+			Console.SetError(new StreamWriter(Console.OpenStandardError(), utf8) { AutoFlush = true });
+			TextReader input = new StreamReader(Console.OpenStandardInput(), utf8);
 			string app = null;
 			var host = new Host(Console.Out);
 			try
@@ -56,7 +61,7 @@ Actions: " + Host.ActionsHelp;
 
 			Console.WriteLine(host.Start(app));
 			string line;
-			while ((line = Console.ReadLine()) != null)
+			while ((line = input.ReadLine()) != null)
 			{
 				line = line.Trim();
 				if (line.Length == 0 || line.StartsWith("#"))
