@@ -211,7 +211,7 @@ namespace MelmeFen
                                                  
                                                  if (_currentLocation != null)
                                                  {
-                                                     TTransfer ts = new TTransfer(_ac.baglanti, null, 0);
+                                                     TTransfer ts = new TTransfer(_ac.baglanti, _ac.appActivity, 0);
                                                      ts.Transfer_GPSPersonel(Convert.ToString(_currentLocation.Latitude), Convert.ToString(_currentLocation.Longitude));
                                                      ts = null;
                                                  }

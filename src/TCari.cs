@@ -555,7 +555,7 @@ namespace MelmeFen
                 // after which the same query is run again.
                 if (baglanti.Parametre.EkParam.IndexOf(baglanti.Parametre._PRM_ONLINEDEPO) != -1)
                 {
-                    TTransfer vTransfer = new TTransfer(baglanti, null, 0);
+                    TTransfer vTransfer = new TTransfer(baglanti, baglanti.activity, 0);
                     vTransfer.Transfer_OnlineCari(pCariKod);
                     vTransfer = null;
                     // Runs the lookup again on the same query object, so any row read by the first

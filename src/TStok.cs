@@ -367,7 +367,7 @@ namespace MelmeFen
             if (baglanti.Parametre.EkParam.IndexOf (baglanti.Parametre._PRM_ONLINEDEPO) != -1  && !IsLokalOk)
             {
                 
-                TTransfer transfer = new TTransfer(baglanti,null,0);
+                TTransfer transfer = new TTransfer(baglanti,baglanti.activity,0);
                 // This receives the raw pStokKod, not the quote-doubled copy. As the comment above
                 // says, the fetch writes the item into the local TblStok, and the query below
                 // reads it back from there.
