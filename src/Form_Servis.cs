@@ -152,9 +152,9 @@ namespace MelmeFen
                 SW2.WriteLine("");
                 try
                 {
-                    // Item ids are used directly as list indexes; ids of 10 or more are skipped,
-                    // and then no company line is written, which shifts every later line of the
-                    // file up by one.
+                    // Item ids are used directly as list indexes; with no company rows or an id
+                    // of 10 or more the current company is written unchanged, keeping every later
+                    // line of the file in its place.
                     if (arySirket.Count > 0 && this.cbnSirket.SelectedItemId < 10)
                     {
                         if (this.cbnSirket.SelectedItemId > -1)
@@ -166,6 +166,10 @@ namespace MelmeFen
                         {
                             SW2.WriteLine("");
                         }
+                    }
+                    else
+                    {
+                        SW2.WriteLine(baglanti.SirketKod);
                     }
                 }
                 catch
@@ -188,6 +192,10 @@ namespace MelmeFen
                         {
                            SW2.WriteLine("");
                         }
+                    }
+                    else
+                    {
+                        SW2.WriteLine(baglanti.SubeKod);
                     }
                 }
                 catch
@@ -377,6 +385,14 @@ namespace MelmeFen
             this.cbnSube.Prompt = "Lütfen şube seçin.";
 
             Doldur_SirketListe();
+            // The adapters are attached before Doldur_AraBirim calls SetSelection, so the
+            // stored company and branch stay selected.
+            SpinnerListAdapter adapter = new SpinnerListAdapter(_ac.appActivity, this.arySirket);
+            this.cbnSirket.Adapter = adapter;
+
+            SpinnerListAdapter adapter1 = new SpinnerListAdapter(_ac.appActivity, this.arySube);
+            this.cbnSube.Adapter = adapter1;
+
             Doldur_AraBirim(false);
 
             this.btnLisans.Click += new EventHandler(delegate(object param0, EventArgs param1)
@@ -410,14 +426,6 @@ namespace MelmeFen
             }
             );
 
-
-            // The adapters are attached after Doldur_AraBirim has called SetSelection, so the
-            // selections made there were applied before any adapter was set.
-            SpinnerListAdapter adapter = new SpinnerListAdapter(_ac.appActivity, this.arySirket);
-            this.cbnSirket.Adapter = adapter;
-
-            SpinnerListAdapter adapter1 = new SpinnerListAdapter(_ac.appActivity, this.arySube);
-            this.cbnSube.Adapter = adapter1;
 
             Button button = ac.appActivity.FindViewById<Button>(Resource.Id.btnFileSaveS);
             button.Click += new EventHandler(delegate(object param0, EventArgs param1)
