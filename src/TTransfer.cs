@@ -1612,7 +1612,7 @@ namespace MelmeFen
                 sorgu.Kapat();
 
                 sorgu = null;
-                if (r1.HataKod != 0)
+                if (r1 != null && r1.HataKod != 0)
                 {
                     TGenelFuncs.Goster_HataMsg(r1.HataStr, "glob_Transfer_AracKm", baglanti);
                 }
