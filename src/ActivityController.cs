@@ -248,6 +248,8 @@ namespace MelmeFen
                             {
                                 appActivity.OnContentChanged();
                                 Toast.MakeText(appActivity, "Bağlantı sağlanamadı!", ToastLength.Long).Show();
+                                Form_main frm_main = new Form_main();
+                                frm_main.Prepare_Form(this);
                             });
                         }
                     }));
