@@ -24,7 +24,7 @@ namespace MelmeFen
             frm = pactivity;
             baglantiTip = pBaglantiTip;
             baglanti = pBaglanti;
-            lbl = activity?.FindViewById<TextView>(Resource.Id.lbl_main);
+            lbl = activity.FindViewById<TextView>(Resource.Id.lbl_main);
 
 
             if (pBaglantiTip == 0)
