@@ -11,7 +11,7 @@ namespace MelmeFen.Tests
 	{
 		/// <summary>Company 01 branch 1, three customers on route R1 (plan PL1: every week, every day),
 		/// C002 blocked, C005 over its risk limit for orders, C003/C004 branches of C001, C006 off route.</summary>
-		static readonly string[] Veri =
+		internal static readonly string[] Veri =
 		{
 			"INSERT INTO TblSirket VALUES ('01',1,'Deneme AŞ','Merkez')",
 			"INSERT INTO TblParam (SirketKod,SubeKod,Sifre,IsIskDegis,IsAltIskDegis,IsFiyatDegis,IsIskAltSinir,IsFiyatSinir,IsKlmVadeDegis,IsCihazKosulYok,IsHizliBarkod,IsKalemOtoEkle,IsKalemBirles,IsKayitKalemBirles,IsAktarKalemBirles,IsTahMakYaz,IsPDAAracYukle,IsSayFarPlasAt,IsPlasCariBakiye,IsOdenCS,DepoKod,IadeDepoKod,MerkezDepoKod,NakitKasaKod,KrediKasaKod,YazPort,MaxCariHar,EkParam,Y_Ziyaret,Y_ASip,Y_SSip,Y_AIrs,Y_SIrs,Y_AFat,Y_SFat,Y_Tahsilat,Y_BosGec,Y_NotAl,Y_YeniMus,Y_Servis,Y_EkUyg,Y_SvIrs,Y_GirCik,Y_Sayim,Y_VeriAl,Y_VeriGonder,Y_Birebir,CihazKod,Miktar_Ondalik,Fiyat_Ondalik,Oran_Ondalik,Tutar_Ondalik,IsIskGor,IsDKurGor,IsDKurGir,IsMik2Kull,IsMik2Gir,IsMik2Koli,ASipDz,SSipDz,AIrsDz,SIrsDz,AFatDz,SFatDz,SvIrsDz,NakitTahDz,KrediTahDz,CekTahDz,SenetTahDz)" +
