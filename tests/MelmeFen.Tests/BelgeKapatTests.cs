@@ -1,5 +1,6 @@
 // Closing documents (issue 8, issue 11 items 6-7): totals, save, van stock, print, online send,
-// reopen from the document list, load request, skipped visit. Each test starts from the host.
+// reopen from the document list, load request. Each test starts from the host (the skipped
+// visit, Form_BosGec, is covered by MusteriZiyaretTests).
 using System;
 using System.IO;
 using System.Linq;
@@ -40,7 +41,7 @@ namespace MelmeFen.Tests
 
 		/// <summary>
 		/// Builds the database through the app, puts in a company, parameters, a customer, two items
-		/// with van stock, a reason and an invoice design, writes the local settings and starts again.
+		/// with van stock and an invoice design, writes the local settings and starts again.
 		/// </summary>
 		void Baslat(string ekParam = "", string url = "")
 		{
@@ -57,7 +58,6 @@ namespace MelmeFen.Tests
 					"BirimEtk_1", "AD", "Pay_1", 1, "Payda_1", 1, "SatisKat", 1);
 				Satir("TblAracDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", s[0], "AracMiktar", s[2]);
 			}
-			Satir("TblSebep", "SirketKod", "01", "SubeKod", 1, "SebepKod", "K1", "SebepAcklm", "Dukkan kapali");
 			// Sales invoice design: 6x40 page, one item a page (801), carried forward (802),
 			// number (352), customer (101), items from row 3 (600: 602 name, 603 quantity), total (328) on the last page.
 			int id = 0;
@@ -167,16 +167,6 @@ namespace MelmeFen.Tests
 			}
 			Assert.Equal("1|Y", Scalar("SELECT COUNT(*) || '|' || MAX(BelgeTip) FROM OutBelge"));
 			Assert.Equal("S1:30.0,S2:6.0", Scalar("SELECT GROUP_CONCAT(StokKod || ':' || Miktar) FROM (SELECT * FROM OutBelgeDetay ORDER BY StokKod)"));
-		}
-
-		[Fact]
-		public void BosGecSebebiKaydedilirZiyaretSatiriKalir()
-		{
-			Baslat();
-			Yap(ZiyaretEkrani.Concat(new[] { "row listvw 3", "spin bs_cbnbosgec 0" }).ToArray());
-			Assert.Contains("=== act_main: MusList ===", Yap("click bs_btnsave"));
-			Assert.Equal("C1|K1|", Scalar("SELECT CariKod || '|' || Acklm || '|' || Temp FROM OutZiyaret WHERE Tip = 'B'"));
-			Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM OutZiyaret WHERE Tip = 'Z' AND CariKod = 'C1'"));
 		}
 	}
 }
