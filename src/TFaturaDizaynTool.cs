@@ -1965,7 +1965,7 @@ namespace MelmeFen
 												sayfatoplam = sayfatoplam + belge.BrutTutar - belge.KalemIskTutar;
 											}
 											ar = "h";
-											if (dz.Kod != 600 && siraYazildi == false)
+											if (siraYazildi == false)
 											{
 												siraNo++;
 												siraYazildi = true;
@@ -1973,7 +1973,7 @@ namespace MelmeFen
 												// written in columns 1–3 of the item's first line.
 												if (baglanti.Parametre.EkParam.IndexOf("YAZSIRANO") != -1)
 												{
-													rowLines[lineCount] = Ekle_Str(tmp, siraNo + ".", 1, 3, 0);
+													rowLines[lineCount] = Ekle_Str((String[])rowLines[lineCount], siraNo + ".", 1, 3, 0);
 												}
 											}
 
@@ -3110,9 +3110,9 @@ namespace MelmeFen
 						nakliyeyekun = sayfatoplam;
 						Hazirla_Fatura (1, pIsYazdir, pageslen + 1 == totalpage);
 						// From the second page on, sales waybills and sales invoices take a new
-						// series number. The number is fetched after the page is laid out, so it
-						// takes effect on the following page.
-						if (pageslen != 0) {
+						// series number. The number is fetched after a page is laid out, for the
+						// following page, so none is fetched after the last page.
+						if (pageslen + 1 != totalpage) {
 							if (fatura.FisBelgeTip == TFisBelgeTip.btIrsaliye) {
 								if (fatura.FisBelgeTur == TFisBelgeTur.btSatis) {
 									fatura.BelgeNo = fatura.Al_IrsSeriSira ();
