@@ -13,7 +13,7 @@ namespace MelmeFen.Tests
 	public abstract class AppTest
 	{
 		protected static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-		protected readonly AndroidHost.Host Host = new AndroidHost.Host { QuietMs = 200, TimeoutMs = 60000 };
+		protected readonly AndroidHost.Host Host = new AndroidHost.Host { TimeoutMs = 60000 };
 
 		protected AppTest()
 		{
