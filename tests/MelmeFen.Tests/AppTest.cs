@@ -19,6 +19,10 @@ namespace MelmeFen.Tests
 		{
 			if (!Home.StartsWith("/tmp/"))
 				throw new InvalidOperationException("HOME must be a folder of its own under /tmp (tests.runsettings sets it), not " + Home);
+			// The previous test's database connections are finalized now, not while this test
+			// builds its new database.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 			Directory.CreateDirectory(Home);
 			foreach (string f in Directory.GetFiles(Home))
 				File.Delete(f);

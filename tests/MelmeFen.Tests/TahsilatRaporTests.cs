@@ -14,14 +14,8 @@ namespace MelmeFen.Tests
 	{
 		private string Yazici { get { return Path.Combine(Home, "printer-out.txt"); } }
 
-		/// <summary>
-		/// The app's connections of this test are closed (finalized) before the next test wipes HOME: one
-		/// finalized later, while the next test's database is in use, spoils it.
-		/// </summary>
 		public void Dispose()
 		{
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
 			HostDevices.PrinterName = "PRINTER";
 		}
 
