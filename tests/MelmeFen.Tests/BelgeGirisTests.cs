@@ -11,37 +11,9 @@ namespace MelmeFen.Tests
 {
 	public class BelgeGirisTests : AppTest
 	{
-		/// <summary>Inserts one row; columns not given get 0 (numbers, flags) or '' (text), as the
-		/// app's Convert calls need non-null values.</summary>
-		static void Row(string table, params object[] colVal)
-		{
-			var vals = new Dictionary<string, object>();
-			for (int i = 0; i < colVal.Length; i += 2)
-				vals[(string)colVal[i]] = colVal[i + 1];
-			using (var conn = new SqliteConnection("Data Source=" + DbPath))
-			{
-				conn.Open();
-				var cols = new List<string>();
-				var cmd = new SqliteCommand(conn);
-				using (var info = new SqliteCommand("PRAGMA table_info(" + table + ")", conn).ExecuteReader())
-					while (info.Read())
-					{
-						string n = info.GetString(1), t = info.GetString(2).ToLowerInvariant();
-						object v;
-						if (!vals.TryGetValue(n, out v))
-							v = t.Contains("int") || t.Contains("float") || t.Contains("bool") || t.Contains("bit") ? (object)0 : "";
-						cols.Add(n);
-						cmd.Parameters.AddWithValue("@p" + cols.Count, v);
-					}
-				cmd.CommandText = "INSERT INTO " + table + "(" + string.Join(",", cols) + ") VALUES(@p" +
-					string.Join(",@p", System.Linq.Enumerable.Range(1, cols.Count)) + ")";
-				cmd.ExecuteNonQuery();
-			}
-		}
-
 		static void Stok(string kod, string isim, string grup, string barkod, int min = 0, int kat = 0)
 		{
-			Row("TblStok", "SirketKod", "01", "SubeKod", 1, "StokKod", kod, "StokIsim", isim, "SatKdv", 18, "AlKdv", 18, "IadeKdv", 18,
+			Satir("TblStok", "SirketKod", "01", "SubeKod", 1, "StokKod", kod, "StokIsim", isim, "SatKdv", 18, "AlKdv", 18, "IadeKdv", 18,
 				"Grup1Kod", grup, "SatBirimEtk", "AD", "SatisMin", min, "SatisKat", kat, "BirimEtk_1", "AD", "Pay_1", 1, "Payda_1", 1,
 				"Barkod_1", barkod, "BirimEtk_2", "KOL", "Pay_2", 1, "Payda_2", 12);
 		}
@@ -61,26 +33,26 @@ namespace MelmeFen.Tests
 				Host.WaitIdle();
 			}
 			File.WriteAllText(Path.Combine(Home, "dnpce.ini"), "\n\n01\n\n1\n\nP1\n\n\n0\n\n0\n\n");
-			Row("TblSirket", "SirketKod", "01", "SubeKod", 1, "SirketTanim", "Test AS");
-			Row("TblParam", "SirketKod", "01", "SubeKod", 1, "EkParam", ekParam, "Y_ASip", 1, "Y_SFat", 1, "Y_SIrs", 1, "IsIskDegis", 1,
+			Satir("TblSirket", "SirketKod", "01", "SubeKod", 1, "SirketTanim", "Test AS");
+			Satir("TblParam", "SirketKod", "01", "SubeKod", 1, "EkParam", ekParam, "Y_ASip", 1, "Y_SFat", 1, "Y_SIrs", 1, "IsIskDegis", 1,
 				"IsFiyatDegis", 1, "IsIskGor", 1, "Miktar_Ondalik", 2, "Fiyat_Ondalik", 2, "Oran_Ondalik", 2, "Tutar_Ondalik", 2, "Y_Servis", 1);
-			Row("TblDoviz", "Doviz", "TL", "Onda", 2, "IsVarsayilan", 1);
-			Row("TblCari", "SirketKod", "01", "SubeKod", 1, "CariKod", "C1", "Unvan", "Bakkal Ali", "FiyatListeKod", "L1", "VadeGun", 30, "Grup1Kod", "CG1");
-			Row("TblCari", "SirketKod", "01", "SubeKod", 1, "CariKod", "C1S", "Unvan", "Ali Sube", "MerkezCariKod", "C1");
+			Satir("TblDoviz", "Doviz", "TL", "Onda", 2, "IsVarsayilan", 1);
+			Satir("TblCari", "SirketKod", "01", "SubeKod", 1, "CariKod", "C1", "Unvan", "Bakkal Ali", "FiyatListeKod", "L1", "VadeGun", 30, "Grup1Kod", "CG1");
+			Satir("TblCari", "SirketKod", "01", "SubeKod", 1, "CariKod", "C1S", "Unvan", "Ali Sube", "MerkezCariKod", "C1");
 			Stok("S1", "Cay 500g", "G1", "8690001");
 			Stok("S2", "Seker 1kg", "G1", "8690002", 2, 2);
 			Stok("S3", "Kahve 100g", "G2", "8690003");
 			Stok("S4", "Yasak Urun", "G1", "8690004");
-			Row("TblStokBarkod", "SirketKod", "01", "Id", 1, "StokKod", "S3", "Barkod", "777333", "Birim", "AD");
-			Row("TblStGrup", "SirketKod", "01", "SubeKod", 1, "Id", 1, "Kod1", "G1", "IKod1", "Gida");
+			Satir("TblStokBarkod", "SirketKod", "01", "Id", 1, "StokKod", "S3", "Barkod", "777333", "Birim", "AD");
+			Satir("TblStGrup", "SirketKod", "01", "SubeKod", 1, "Id", 1, "Kod1", "G1", "IKod1", "Gida");
 			int id = 0;
 			foreach (object[] f in new[] { new object[] { "S1", "AD", 10 }, new object[] { "S1", "KOL", 110 }, new object[] { "S2", "AD", 20 }, new object[] { "S3", "AD", 30 }, new object[] { "S4", "AD", 5 } })
-				Row("TblFiyatDetay", "SirketKod", "01", "Id", ++id, "SubeKod", 1, "Tip", "L", "StokKod", f[0], "Kod", "L1", "Fiyat", f[2], "BirimEtk", f[1], "USira", 1);
-			Row("TblAracDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", "S1", "AracMiktar", 50);
-			Row("TblAracDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", "S2", "AracMiktar", 10);
-			Row("TblCokluStokDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", "S1", "DepoKod", "D1", "DepoMik", 300);
-			Row("TblPlasYasak", "Id", 1, "SirketKod", "01", "CariAlan", "CariKod", "CariDeger", "C1", "StokAlan", "StokKod", "StokDeger", "S4");
-			Row("TblBelgeOzelKod", "SirketKod", "01", "SubeKod", 1, "OzelKod", "OK1", "OzelKodAcklm", "Kampanya");
+				Satir("TblFiyatDetay", "SirketKod", "01", "Id", ++id, "SubeKod", 1, "Tip", "L", "StokKod", f[0], "Kod", "L1", "Fiyat", f[2], "BirimEtk", f[1], "USira", 1);
+			Satir("TblAracDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", "S1", "AracMiktar", 50);
+			Satir("TblAracDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", "S2", "AracMiktar", 10);
+			Satir("TblCokluStokDepo", "SirketKod", "01", "SubeKod", 1, "StokKod", "S1", "DepoKod", "D1", "DepoMik", 300);
+			Satir("TblPlasYasak", "Id", 1, "SirketKod", "01", "CariAlan", "CariKod", "CariDeger", "C1", "StokAlan", "StokKod", "StokDeger", "S4");
+			Satir("TblBelgeOzelKod", "SirketKod", "01", "SubeKod", 1, "OzelKod", "OK1", "OzelKodAcklm", "Kampanya");
 			if (ek != null)
 				ek();
 			Host.Start();
@@ -204,11 +176,11 @@ namespace MelmeFen.Tests
 
 		static void Sepet()
 		{
-			Row("TblSepetUst", "SirketKod", "01", "SepetKod", "B1", "Tanim", "Kampanya", "Tip", "B");
+			Satir("TblSepetUst", "SirketKod", "01", "SepetKod", "B1", "Tanim", "Kampanya", "Tip", "B");
 			int id = 0;
 			foreach (object[] k in new[] { new object[] { "C1", "M", 0 }, new object[] { "S1", "P", 4 }, new object[] { "S2", "P", 4 }, new object[] { "S3", "B", 0 }, new object[] { "S1", "B", 0 } })
-				Row("TblSepetKalem", "SirketKod", "01", "Id", ++id, "SepetKod", "B1", "Kod", k[0], "Tip", k[1], "Deger", k[2], "Birim", "AD");
-			Row("TblSepetKat", "SirketKod", "01", "Id", 1, "SepetKod", "B1", "KosulToplam", 8, "VermeToplam", 3);
+				Satir("TblSepetKalem", "SirketKod", "01", "Id", ++id, "SepetKod", "B1", "Kod", k[0], "Tip", k[1], "Deger", k[2], "Birim", "AD");
+			Satir("TblSepetKat", "SirketKod", "01", "Id", 1, "SepetKod", "B1", "KosulToplam", 8, "VermeToplam", 3);
 		}
 
 		[Fact]
@@ -237,12 +209,12 @@ namespace MelmeFen.Tests
 		/// <summary>An advanced condition on S1: 10 or more earn one S3 per 10, queued for the choice.</summary>
 		static void Kosul()
 		{
-			Row("TblKosulTip", "SirketKod", "01", "Kod", "ISK1", "Sira", 1);
-			Row("TblKosul", "SirketKod", "01", "KosulKod", "K1", "StokAlan", "StokKod", "StokAlanTip", "S", "IsStokAlan", 1);
-			Row("TblKosulDetay", "SirketKod", "01", "SubeKod", 1, "Id", 2, "IskId", 2, "KosulKod", "K1", "KosulTipKod", "ISK1", "IsGelismis", 1);
-			Row("TblKosulDetayEk", "SirketKod", "01", "SubeKod", 1, "Id", 2, "IskId", 2, "KosulTipKod", "ISK1", "KosulKod", "K1", "Tip", "S", "S_Deger", "S1");
-			Row("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 10, "IskId", 2, "Tip", "X", "Minm", 10, "Maxm", 9999, "Hedef", 10, "VerBag", 1);
-			Row("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 11, "IskId", 2, "Tip", "V", "RefId", 10, "KVTip", 1, "Kod", "S3", "Deger", 1);
+			Satir("TblKosulTip", "SirketKod", "01", "Kod", "ISK1", "Sira", 1);
+			Satir("TblKosul", "SirketKod", "01", "KosulKod", "K1", "StokAlan", "StokKod", "StokAlanTip", "S", "IsStokAlan", 1);
+			Satir("TblKosulDetay", "SirketKod", "01", "SubeKod", 1, "Id", 2, "IskId", 2, "KosulKod", "K1", "KosulTipKod", "ISK1", "IsGelismis", 1);
+			Satir("TblKosulDetayEk", "SirketKod", "01", "SubeKod", 1, "Id", 2, "IskId", 2, "KosulTipKod", "ISK1", "KosulKod", "K1", "Tip", "S", "S_Deger", "S1");
+			Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 10, "IskId", 2, "Tip", "X", "Minm", 10, "Maxm", 9999, "Hedef", 10, "VerBag", 1);
+			Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 11, "IskId", 2, "Tip", "V", "RefId", 10, "KVTip", 1, "Kod", "S3", "Deger", 1);
 		}
 
 		[Fact]
@@ -265,7 +237,7 @@ namespace MelmeFen.Tests
 		[Fact]
 		public void ButceKeypad_MiktarVeIskontolar_SatiraGecer()
 		{
-			Basla("BUTCEBLG", () => { for (int i = 1; i <= 8; i++) Row("TblKosulTip", "SirketKod", "01", "Kod", "ISK" + i, "Sira", i); });
+			Basla("BUTCEBLG", () => { for (int i = 1; i <= 8; i++) Satir("TblKosulTip", "SirketKod", "01", "Kod", "ISK" + i, "Sira", i); });
 			Belge(0);
 			Liste();
 			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok" })

@@ -4,8 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.Runtime;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -14,31 +12,6 @@ namespace MelmeFen.Tests
 {
 	public class BelgeKapatTests : AppTest
 	{
-		/// <summary>Inserts one row; columns not given get '' (text), NULL (dates) or 0.</summary>
-		static void Satir(string tablo, params object[] kv)
-		{
-			using (var c = new SqliteConnection("Data Source=" + DbPath))
-			{
-				c.Open();
-				var sutunlar = new System.Collections.Generic.List<string>();
-				using (var cmd = new SqliteCommand("PRAGMA table_info(" + tablo + ")", c))
-				using (var r = cmd.ExecuteReader())
-					while (r.Read())
-						sutunlar.Add(r.GetString(1) + " " + r.GetString(2).ToLowerInvariant());
-				using (var cmd = new SqliteCommand("INSERT INTO " + tablo + " VALUES(" + string.Join(",", sutunlar.Select((s, i) => "@p" + i)) + ")", c))
-				{
-					for (int i = 0; i < sutunlar.Count; i++)
-					{
-						string ad = sutunlar[i].Split(' ')[0], tip = sutunlar[i].Split(' ')[1];
-						int k = Array.IndexOf(kv, ad);
-						cmd.Parameters.AddWithValue("@p" + i, k >= 0 && k % 2 == 0 ? kv[k + 1]
-							: tip.Contains("char") || tip.Contains("text") ? (object)"" : tip.Contains("date") ? (object)DBNull.Value : 0);
-					}
-					cmd.ExecuteNonQuery();
-				}
-			}
-		}
-
 		/// <summary>
 		/// Builds the database through the app, puts in a company, parameters, a customer, two items
 		/// with van stock and an invoice design, writes the local settings and starts again.
@@ -114,10 +87,7 @@ namespace MelmeFen.Tests
 		[Fact]
 		public void FaturaAracStogunuBirKezDusururSayfaBasinaSeriNoAlirOnlineGonderilir()
 		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
+			int port = BosPort();
 			string servisDb = Path.Combine(Home, "servis.db3");
 			var sunucu = new DnpceServis.Sunucu();
 			sunucu.Start(port, servisDb);

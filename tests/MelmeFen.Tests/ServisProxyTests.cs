@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Web.Services.Protocols;
 using MelmeFen.DNPCESERVIS;
 using Mono.Data.Sqlite;
@@ -21,11 +19,7 @@ namespace MelmeFen.Tests
 
 		public ServisProxyTests()
 		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			sunucu.Start(port, dbPath);
+			sunucu.Start(AppTest.BosPort(), dbPath);
 			srv.Url = sunucu.Url;
 		}
 

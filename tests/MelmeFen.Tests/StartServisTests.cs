@@ -4,8 +4,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Mono.Data.Sqlite;
@@ -28,10 +26,7 @@ namespace MelmeFen.Tests
 		/// <summary>Starts the stand-in on a free port; returns "127.0.0.1:PORT" for the URL field.</summary>
 		string SunucuAc()
 		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
+			int port = BosPort();
 			sunucu.Start(port, sunucuDb);
 			return adres = "127.0.0.1:" + port;
 		}
@@ -47,50 +42,14 @@ namespace MelmeFen.Tests
 			}
 		}
 
-		/// <summary>
-		/// Inserts one row: the given "Column=value" pairs, 0 or '' (a date for datetime) elsewhere,
-		/// the way the app's own inserts leave no NULL the readers convert.
-		/// </summary>
-		protected static void Satir(string tablo, params string[] degerler)
-		{
-			var verilen = degerler.Select(d => d.Split(new[] { '=' }, 2)).ToDictionary(d => d[0], d => d[1]);
-			using (var conn = new SqliteConnection("Data Source=" + DbPath))
-			{
-				conn.Open();
-				var kolonlar = new ArrayList();
-				using (var cmd = new SqliteCommand("PRAGMA table_info(" + tablo + ")", conn))
-				using (var r = cmd.ExecuteReader())
-					while (r.Read())
-						kolonlar.Add(new[] { r.GetString(1), r.GetString(2).ToLowerInvariant(), r.GetInt32(5).ToString() });
-				int pk = kolonlar.Cast<string[]>().Count(k => k[2] != "0");
-				using (var cmd = new SqliteCommand(conn))
-				{
-					string ad = "", deger = "";
-					foreach (string[] k in kolonlar)
-					{
-						if (pk == 1 && k[2] != "0" && k[1] == "integer" && !verilen.ContainsKey(k[0]))
-							continue;
-						object v = verilen.ContainsKey(k[0]) ? verilen[k[0]]
-							: k[1].Contains("datetime") ? (object)DateTime.Today
-							: k[1].Contains("char") || k[1].Contains("text") ? "" : (object)0;
-						ad += (ad == "" ? "" : ",") + k[0];
-						deger += (deger == "" ? "" : ",") + "@p" + cmd.Parameters.Count;
-						cmd.Parameters.AddWithValue("@p" + cmd.Parameters.Count, v);
-					}
-					cmd.CommandText = "INSERT INTO " + tablo + "(" + ad + ") VALUES(" + deger + ")";
-					cmd.ExecuteNonQuery();
-				}
-			}
-		}
-
 		/// <summary>Two companies with their parameters and a default currency.</summary>
 		protected static void Sirketler(string ekParam = "")
 		{
-			Satir("TblSirket", "SirketKod=01", "SubeKod=1", "SirketTanim=Birinci");
-			Satir("TblSirket", "SirketKod=02", "SubeKod=2", "SirketTanim=İkinci");
-			Satir("TblParam", "SirketKod=01", "SubeKod=1", "YazPort=COM1", "EkParam=" + ekParam);
-			Satir("TblParam", "SirketKod=02", "SubeKod=2", "YazPort=COM2", "EkParam=" + ekParam);
-			Satir("TblDoviz", "Doviz=TL", "IsVarsayilan=1");
+			Satir("TblSirket", "SirketKod", "01", "SubeKod", "1", "SirketTanim", "Birinci");
+			Satir("TblSirket", "SirketKod", "02", "SubeKod", "2", "SirketTanim", "İkinci");
+			Satir("TblParam", "SirketKod", "01", "SubeKod", "1", "YazPort", "COM1", "EkParam", ekParam);
+			Satir("TblParam", "SirketKod", "02", "SubeKod", "2", "YazPort", "COM2", "EkParam", ekParam);
+			Satir("TblDoviz", "Doviz", "TL", "IsVarsayilan", "1");
 		}
 
 		/// <summary>dnpce.ini as the service screen writes it, for company 02 branch 2.</summary>
@@ -137,8 +96,8 @@ namespace MelmeFen.Tests
 		{
 			Host.Start();
 			Sirketler("KMZ");
-			Satir("TblRotaPlan", "SirketKod=02", "SubeKod=2", "RPlanKod=R1", "BasTarih=2024-01-01", "BitTarih=2030-12-31", "KacHaftadaBir=1");
-			Satir("TblKosul", "SirketKod=02", "KosulKod=K1", "Oncelik=1");
+			Satir("TblRotaPlan", "SirketKod", "02", "SubeKod", "2", "RPlanKod", "R1", "BasTarih", "2024-01-01", "BitTarih", "2030-12-31", "KacHaftadaBir", "1");
+			Satir("TblKosul", "SirketKod", "02", "KosulKod", "K1", "Oncelik", "1");
 			Ini("");
 
 			Assert.Contains("=== act_main: MainSayfasi ===", Host.Start());
@@ -197,17 +156,17 @@ namespace MelmeFen.Tests
 		/// <summary>One unsent record of each kind the exchange sends.</summary>
 		static void Gonderilecekler()
 		{
-			Satir("TblStok", "SirketKod=02", "SubeKod=2", "StokKod=S1", "StokIsim=Su", "BirimEtk_1=AD", "Pay_1=1", "Payda_1=1");
-			Satir("TblCari", "SirketKod=02", "SubeKod=2", "CariKod=C1", "Unvan=Müşteri", "IsZiyaret=1");
-			Satir("TblCari", "SirketKod=02", "SubeKod=2", "CariKod=Y1", "Unvan=Yeni", "IsYeni=1");
-			Satir("OutBelge", "SirketKod=02", "SubeKod=2", "Id=1", "BelgeNo=B1", "BelgeTip=S", "BelgeTur=S", "BelgeCins=N", "CariKod=C1");
-			Satir("OutBelgeDetay", "SirketKod=02", "SubeKod=2", "Id=1", "BelgeId=1", "StokKod=S1", "Miktar=2", "Birim=AD", "Fiyat=10", "KalemTip=S", "CariKod=C1");
-			Satir("OutTahsilat", "SirketKod=02", "SubeKod=2", "CariKod=C1", "Tip=N", "Tutar=50", "Doviz=TL", "DovizKur=1");
-			Satir("OutZiyaret", "SirketKod=02", "SubeKod=2", "CariKod=C1", "Tip=Z");
-			Satir("OutSayim", "SirketKod=02", "SubeKod=2", "StokKod=S1", "Miktar=3");
-			Satir("OutGPS", "SirketKod=02", "CariKod=C1", "GLat=41.0", "GLong=29.0");
-			Satir("OutGPSZiyaret", "SirketKod=02", "CariKod=C1", "GLat=41.0", "GLong=29.0", "Tip=B");
-			Satir("OutSecimler", "SirketKod=02", "CariKod=C1", "SecimKod=SE1", "Val=1");
+			Satir("TblStok", "SirketKod", "02", "SubeKod", "2", "StokKod", "S1", "StokIsim", "Su", "BirimEtk_1", "AD", "Pay_1", "1", "Payda_1", "1");
+			Satir("TblCari", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Unvan", "Müşteri", "IsZiyaret", "1");
+			Satir("TblCari", "SirketKod", "02", "SubeKod", "2", "CariKod", "Y1", "Unvan", "Yeni", "IsYeni", "1");
+			Satir("OutBelge", "SirketKod", "02", "SubeKod", "2", "Id", "1", "BelgeNo", "B1", "BelgeTip", "S", "BelgeTur", "S", "BelgeCins", "N", "CariKod", "C1");
+			Satir("OutBelgeDetay", "SirketKod", "02", "SubeKod", "2", "Id", "1", "BelgeId", "1", "StokKod", "S1", "Miktar", "2", "Birim", "AD", "Fiyat", "10", "KalemTip", "S", "CariKod", "C1");
+			Satir("OutTahsilat", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Tip", "N", "Tutar", "50", "Doviz", "TL", "DovizKur", "1");
+			Satir("OutZiyaret", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Tip", "Z");
+			Satir("OutSayim", "SirketKod", "02", "SubeKod", "2", "StokKod", "S1", "Miktar", "3");
+			Satir("OutGPS", "SirketKod", "02", "CariKod", "C1", "GLat", "41.0", "GLong", "29.0");
+			Satir("OutGPSZiyaret", "SirketKod", "02", "CariKod", "C1", "GLat", "41.0", "GLong", "29.0", "Tip", "B");
+			Satir("OutSecimler", "SirketKod", "02", "CariKod", "C1", "SecimKod", "SE1", "Val", "1");
 		}
 
 		[Fact]
@@ -216,7 +175,7 @@ namespace MelmeFen.Tests
 			Host.Start();
 			Sirketler();
 			Gonderilecekler();
-			Satir("OutAracKm", "SirketKod=02", "SubeKod=2", "BasKm=10", "BitKm=20");
+			Satir("OutAracKm", "SirketKod", "02", "SubeKod", "2", "BasKm", "10", "BitKm", "20");
 			Ini(SunucuAc());
 			Host.Start();
 
@@ -256,7 +215,7 @@ namespace MelmeFen.Tests
 		{
 			Host.Start();
 			Sirketler();
-			Satir("OutTahsilat", "SirketKod=02", "SubeKod=2", "CariKod=C1", "Tip=N", "Tutar=50", "Doviz=TL", "DovizKur=1");
+			Satir("OutTahsilat", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Tip", "N", "Tutar", "50", "Doviz", "TL", "DovizKur", "1");
 			Ini(SunucuAc());
 			Host.Start();
 

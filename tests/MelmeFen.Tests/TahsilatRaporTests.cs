@@ -19,31 +19,6 @@ namespace MelmeFen.Tests
 			HostDevices.PrinterName = "PRINTER";
 		}
 
-		/// <summary>Inserts one row; columns not given get "", 0 or today, as the app's reads need no nulls.</summary>
-		private static void Ekle(string tablo, params object[] alanDeger)
-		{
-			using (var conn = new SqliteConnection("Data Source=" + DbPath))
-			{
-				conn.Open();
-				var deger = new Dictionary<string, object>();
-				using (var cmd = new SqliteCommand("PRAGMA table_info(" + tablo + ")", conn))
-				using (var r = cmd.ExecuteReader())
-					while (r.Read())
-					{
-						string tip = r.GetString(2).ToLowerInvariant();
-						deger[r.GetString(1)] = tip.Contains("char") || tip.Contains("text") ? "" : tip.Contains("date") ? (object)DateTime.Today : 0;
-					}
-				for (int i = 0; i < alanDeger.Length; i += 2)
-					deger[(string)alanDeger[i]] = alanDeger[i + 1];
-				using (var cmd = new SqliteCommand("INSERT INTO " + tablo + "(" + string.Join(",", deger.Keys) + ") VALUES(" + string.Join(",", deger.Keys.Select(k => "@" + k)) + ")", conn))
-				{
-					foreach (var kv in deger)
-						cmd.Parameters.AddWithValue("@" + kv.Key, kv.Value);
-					cmd.ExecuteNonQuery();
-				}
-			}
-		}
-
 		/// <summary>
 		/// First start (builds the database), then company S1/1, TL, parameters (printer PRN1, designs), a customer,
 		/// two stock items on the van, card plans; the test starts the app again once its own rows are in.
@@ -53,17 +28,17 @@ namespace MelmeFen.Tests
 			Host.Start();
 			for (int i = 0; i < 100 && !Host.Toasts.Contains("Db Oluştu."); i++)
 				Host.WaitIdle();
-			Ekle("TblSirket", "SirketKod", "S1", "SubeKod", 1, "SirketTanim", "Deneme A.Ş.");
-			Ekle("TblDoviz", "Doviz", "TL", "IsVarsayilan", 1, "AltBirim", "KR");
-			Ekle("TblParam", "SirketKod", "S1", "SubeKod", 1, "YazPort", "PRN1", "SvIrsDz", "SV", "ASipDz", "SP", "EkParam", ekParam,
+			Satir("TblSirket", "SirketKod", "S1", "SubeKod", 1, "SirketTanim", "Deneme A.Ş.");
+			Satir("TblDoviz", "Doviz", "TL", "IsVarsayilan", 1, "AltBirim", "KR");
+			Satir("TblParam", "SirketKod", "S1", "SubeKod", 1, "YazPort", "PRN1", "SvIrsDz", "SV", "ASipDz", "SP", "EkParam", ekParam,
 				"Y_ASip", 1, "Y_SFat", 1, "Y_Tahsilat", 1, "Y_BosGec", 1, "Y_NotAl", 1, "MaxCariHar", 10);
-			Ekle("TblCari", "SirketKod", "S1", "SubeKod", 1, "CariKod", "C001", "Unvan", "Yılmaz Gıda Ltd.", "BBakiye", 1000, "ABakiye", 250);
-			Ekle("TblKrediGOde", "SirketKod", "S1", "SubeKod", 1, "Kod", "K3", "Tanim", "3 Taksit");
-			Ekle("TblKrediGOde", "SirketKod", "S1", "SubeKod", -1, "Kod", "K6", "Tanim", "6 Taksit");
-			Ekle("TblStok", "SirketKod", "S1", "StokKod", "ST01", "StokIsim", "Çay 500g", "SatKdv", 8, "BirimEtk_1", "AD", "Pay_1", 1, "Payda_1", 1);
-			Ekle("TblStok", "SirketKod", "S1", "StokKod", "ST02", "StokIsim", "Şeker 1kg", "SatKdv", 8, "BirimEtk_1", "KG", "Pay_1", 1, "Payda_1", 1);
-			Ekle("TblAracDepo", "SirketKod", "S1", "SubeKod", 1, "StokKod", "ST01", "AracMiktar", 20, "Devir", 5);
-			Ekle("TblAracDepo", "SirketKod", "S1", "SubeKod", 1, "StokKod", "ST02", "AracMiktar", 12);
+			Satir("TblCari", "SirketKod", "S1", "SubeKod", 1, "CariKod", "C001", "Unvan", "Yılmaz Gıda Ltd.", "BBakiye", 1000, "ABakiye", 250);
+			Satir("TblKrediGOde", "SirketKod", "S1", "SubeKod", 1, "Kod", "K3", "Tanim", "3 Taksit");
+			Satir("TblKrediGOde", "SirketKod", "S1", "SubeKod", -1, "Kod", "K6", "Tanim", "6 Taksit");
+			Satir("TblStok", "SirketKod", "S1", "StokKod", "ST01", "StokIsim", "Çay 500g", "SatKdv", 8, "BirimEtk_1", "AD", "Pay_1", 1, "Payda_1", 1);
+			Satir("TblStok", "SirketKod", "S1", "StokKod", "ST02", "StokIsim", "Şeker 1kg", "SatKdv", 8, "BirimEtk_1", "KG", "Pay_1", 1, "Payda_1", 1);
+			Satir("TblAracDepo", "SirketKod", "S1", "SubeKod", 1, "StokKod", "ST01", "AracMiktar", 20, "Devir", 5);
+			Satir("TblAracDepo", "SirketKod", "S1", "SubeKod", 1, "StokKod", "ST02", "AracMiktar", 12);
 			File.WriteAllText(Path.Combine(Home, "dnpce.ini"), "\n\nS1\n\n1\nF1\nP01\n\n\n0\n\n0\n\n\n");
 		}
 
@@ -72,7 +47,7 @@ namespace MelmeFen.Tests
 		{
 			int id = (int)(long)Scalar("SELECT COUNT(*) FROM TblPdaDizayn") + 1;
 			foreach (object[] a in alanlar)
-				Ekle("TblPdaDizayn", "SirketKod", "S1", "DzKod", dzKod, "Id", id++, "Kod", a[0], "Satir", a[1], "Sutun", a[2], "Genislik", a[3], "Hiza", a[4], "NoteX", a[5]);
+				Satir("TblPdaDizayn", "SirketKod", "S1", "DzKod", dzKod, "Id", id++, "Kod", a[0], "Satir", a[1], "Sutun", a[2], "Genislik", a[3], "Hiza", a[4], "NoteX", a[5]);
 		}
 
 		/// <summary>A stored document with lines (stok, miktar); fiyat 20, KDV 8.</summary>
@@ -83,11 +58,11 @@ namespace MelmeFen.Tests
 			{
 				double mik = Convert.ToDouble(kalemler[i + 1]);
 				toplam += mik * 21.6;
-				Ekle("OutBelgeDetay", "SirketKod", "S1", "SubeKod", 1, "Id", id * 10 + i, "BelgeId", id, "CariKod", "C001", "StokKod", kalemler[i],
+				Satir("OutBelgeDetay", "SirketKod", "S1", "SubeKod", 1, "Id", id * 10 + i, "BelgeId", id, "CariKod", "C001", "StokKod", kalemler[i],
 					"KalemTip", "S", "Miktar", mik, "BazMiktar", mik, "Birim", (string)kalemler[i] == "ST01" ? "AD" : "KG", "Fiyat", 20, "DovizFiyat", 20, "DovizKur", 1,
 					"Doviz", "TL", "Kdv", 8, "Gc", tip == "S" ? 0 : -1, "BelgeTip", tip, "BelgeTur", "2", "BelgeCins", "N");
 			}
-			Ekle("OutBelge", "SirketKod", "S1", "SubeKod", 1, "Id", id, "BelgeNo", no, "CariKod", "C001", "BelgeTip", tip, "BelgeTur", "2",
+			Satir("OutBelge", "SirketKod", "S1", "SubeKod", 1, "Id", id, "BelgeNo", no, "CariKod", "C001", "BelgeTip", tip, "BelgeTur", "2",
 				"BelgeCins", "N", "OdemeTip", odemeTip, "GenelToplam", toplam);
 		}
 
@@ -142,10 +117,10 @@ namespace MelmeFen.Tests
 		public void TahsilatListesiDuzeltAyniKaydiDegistirirSilOnayIster()
 		{
 			Baslat();
-			Ekle("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 7, "CariKod", "C001", "Tip", "N", "MakbuzNo", "5", "Tutar", 100, "DovizTutar", 100, "Doviz", "TL");
-			Ekle("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 8, "CariKod", "C001", "Tip", "K", "MakbuzNo", "6", "Borclu", "K3", "KrediKartNo", "5555",
+			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 7, "CariKod", "C001", "Tip", "N", "MakbuzNo", "5", "Tutar", 100, "DovizTutar", 100, "Doviz", "TL");
+			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 8, "CariKod", "C001", "Tip", "K", "MakbuzNo", "6", "Borclu", "K3", "KrediKartNo", "5555",
 				"Tutar", 200, "DovizTutar", 200, "Doviz", "TL", "IsBelge", 1, "BelgeId", 3);
-			Ekle("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 9, "CariKod", "C001", "Tip", "N", "Tutar", 50, "DovizTutar", 50, "IsGonder", 1);
+			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 9, "CariKod", "C001", "Tip", "N", "Tutar", 50, "DovizTutar", 50, "IsGonder", 1);
 			Host.Start();
 
 			string ekran = Yap("row listView1 1", "row listvw 2");
@@ -175,10 +150,10 @@ namespace MelmeFen.Tests
 			Belge(1, "S-1", "S", "A", "ST01", 3, "ST02", 2);
 			Belge(2, "F-1", "F", "K", "ST01", 5, "ST02", 5);
 			Belge(3, "I-1", "I", "A", "ST01", 2.5);
-			Ekle("OutZiyaret", "SirketKod", "S1", "SubeKod", 1, "Id", 1, "CariKod", "C001", "Tip", "Z", "BasTarih", DateTime.Today.AddHours(14.5), "BitTarih", DateTime.Today.AddHours(15));
-			Ekle("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 1, "CariKod", "C001", "Tip", "K", "Tutar", 250, "DovizTutar", 250);
-			Ekle("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 2, "CariKod", "C001", "Tip", "C", "Tutar", 300, "DovizTutar", 300, "VTarih", new DateTime(2031, 3, 15));
-			Ekle("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 3, "CariKod", "C001", "Tip", "N", "Tutar", 216, "DovizTutar", 216, "IsBelge", 1, "BelgeId", 2);
+			Satir("OutZiyaret", "SirketKod", "S1", "SubeKod", 1, "Id", 1, "CariKod", "C001", "Tip", "Z", "BasTarih", DateTime.Today.AddHours(14.5), "BitTarih", DateTime.Today.AddHours(15));
+			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 1, "CariKod", "C001", "Tip", "K", "Tutar", 250, "DovizTutar", 250);
+			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 2, "CariKod", "C001", "Tip", "C", "Tutar", 300, "DovizTutar", 300, "VTarih", new DateTime(2031, 3, 15));
+			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 3, "CariKod", "C001", "Tip", "N", "Tutar", 216, "DovizTutar", 216, "IsBelge", 1, "BelgeId", 2);
 			Host.Start();
 
 			string[][] beklenen = {
