@@ -58,18 +58,18 @@ namespace MelmeFen
                     }
                     ac.baglanti.isZiyaret = true;
 
-                    if (belge.FisBelgeTip == TFisBelgeTip.btSiparis || belge.FisBelgeTip == TFisBelgeTip.btIrsaliye || belge.FisBelgeTip == TFisBelgeTip.btFatura)
-                    {
-                        TFaturaDizaynTool tw = new TFaturaDizaynTool(ac.baglanti, belge);
-                        tw.Yazdir_Fatura(true);
-                        tw.Dispose();
-                    }
-
                     if (ac.baglanti.Parametre.EkParam.IndexOf(ac.baglanti.Parametre._PRM_ONLINEDEPO) != -1)
                     {
                         TTransfer transfer = new TTransfer(ac.baglanti, ac.appActivity, 0);
                         transfer.Transfer_OnlineBelge(belge);
                         transfer = null;
+                    }
+
+                    if (belge.FisBelgeTip == TFisBelgeTip.btSiparis || belge.FisBelgeTip == TFisBelgeTip.btIrsaliye || belge.FisBelgeTip == TFisBelgeTip.btFatura)
+                    {
+                        TFaturaDizaynTool tw = new TFaturaDizaynTool(ac.baglanti, belge);
+                        tw.Yazdir_Fatura(true);
+                        tw.Dispose();
                     }
 
                     if (progressDialog != null)

@@ -401,9 +401,9 @@ namespace MelmeFen
                 // currently in the box, so an edited address takes effect only after saving.
                 string myurl = @"http://" + baglanti.Parametre.WEBSERVIS_Local_Url + @"/DNPCESERVIS/service.asmx";
                 DNPCESERVIS.Service mywebservice = new DNPCESERVIS.Service();
-                mywebservice.Url = myurl;
                 try
                 {
+                    mywebservice.Url = myurl;
                     string imei = TDevice.GetDeviceID(ac.appActivity);
                     // A null device id is sent as an empty string.
                     if (imei == null) { imei = ""; }

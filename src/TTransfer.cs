@@ -1106,6 +1106,7 @@ namespace MelmeFen
                     b.Vd = sorgu.Kayit_Deger("Vd").ToString();
                     b.Vn = sorgu.Kayit_Deger("Vn").ToString();
                     b.VTarih = Convert.ToDateTime(sorgu.Kayit_Deger("VTarih"));
+                    b.TTarih = Convert.ToDateTime(sorgu.Kayit_Deger("TTarih"));
                     b.Tip = sorgu.Kayit_Deger("Tip").ToString();
 
                     b.Id = Convert.ToInt32(sorgu.Kayit_Deger("Id"));

@@ -70,7 +70,7 @@ namespace MelmeFen.Tests
 			Yap(ZiyaretEkrani.Concat(new[] { "row listvw 0", "click btnIleri" }).Concat(Kalem(0, "sipa_buttonyeni", 24, 10)).ToArray());
 			Assert.Contains("bt_lblGenel TextView \"Genel Toplam = 283.20 TL\"", Yap("click Sip_Kalem_Btn_Kapat"));
 			Assert.Contains("=== act_main: FormZiyaret ===", Yap("click bt_btnsave"));
-			long id = (long)Scalar("SELECT Id FROM OutBelge WHERE BelgeTip = 'S'");
+			long id = (long)Scalar("SELECT Id FROM OutBelge WHERE BelgeTip || BelgeTur || BelgeCins || OdemeTip = 'S2NA'");
 
 			// Visit end, back to the main menu, documents, orders: the stored order is listed.
 			Assert.Contains("row 0: BlYlstE TextView \"-Ali Market\" | BlYlstAltCode TextView \"283.20\"",
@@ -114,8 +114,9 @@ namespace MelmeFen.Tests
 				using (var c = new SqliteConnection("Data Source=" + servisDb))
 				{
 					c.Open();
-					using (var cmd = new SqliteCommand("SELECT COUNT(*) FROM Al_Belge WHERE BelgeTip = 'F' AND CariKod = 'C1'", c))
-						Assert.Equal(1L, cmd.ExecuteScalar());
+					// Sent before printing: the number it was stored under, not the next page's.
+					using (var cmd = new SqliteCommand("SELECT group_concat(BelgeNo) FROM Al_Belge WHERE BelgeTip = 'F' AND CariKod = 'C1'", c))
+						Assert.Equal(Scalar("SELECT BelgeNo FROM OutBelge"), cmd.ExecuteScalar());
 				}
 			}
 			finally

@@ -34,11 +34,17 @@ namespace MelmeFen.Tests
 		/// <summary>Rows the stand-in stored in one of its tables.</summary>
 		long Gelen(string tablo)
 		{
+			return (long)GelenDeger("SELECT COUNT(*) FROM " + tablo);
+		}
+
+		/// <summary>The first value a query on the stand-in's tables gives.</summary>
+		object GelenDeger(string sql)
+		{
 			using (var c = new SqliteConnection("Data Source=" + sunucuDb))
 			{
 				c.Open();
-				using (var cmd = new SqliteCommand("SELECT COUNT(*) FROM " + tablo, c))
-					return (long)cmd.ExecuteScalar();
+				using (var cmd = new SqliteCommand(sql, c))
+					return cmd.ExecuteScalar();
 			}
 		}
 
@@ -146,11 +152,11 @@ namespace MelmeFen.Tests
 		public void LicenceRequestIsRefusedByTheBackOffice()
 		{
 			Host.Start();
-			Yap("row listView1 4", "type edtLokalUrl " + SunucuAc(), "click btnFileSaveS", "row listView1 4");
-			string s = Yap("click btnLisans");
-			Assert.Contains("=== AlertDialog (over act_main: FormServis) ===", s);
-			Assert.DoesNotContain("başarıyla", s);
-			Assert.DoesNotContain("Bağlantı Hatası", s);
+			// No saved address: the bad URL is reported by the handler's own catch.
+			Yap("row listView1 4", "type edtLokalUrl " + SunucuAc());
+			Assert.Contains("message: Invalid URI", Yap("click btnLisans"));
+			Yap("dialog positive", "click btnFileSaveS", "row listView1 4");
+			Assert.Contains("message: Lisans verilemedi: bu sunucu lisans vermez.", Yap("click btnLisans"));
 		}
 
 		/// <summary>One unsent record of each kind the exchange sends.</summary>
@@ -161,7 +167,7 @@ namespace MelmeFen.Tests
 			Satir("TblCari", "SirketKod", "02", "SubeKod", "2", "CariKod", "Y1", "Unvan", "Yeni", "IsYeni", "1");
 			Satir("OutBelge", "SirketKod", "02", "SubeKod", "2", "Id", "1", "BelgeNo", "B1", "BelgeTip", "S", "BelgeTur", "S", "BelgeCins", "N", "CariKod", "C1");
 			Satir("OutBelgeDetay", "SirketKod", "02", "SubeKod", "2", "Id", "1", "BelgeId", "1", "StokKod", "S1", "Miktar", "2", "Birim", "AD", "Fiyat", "10", "KalemTip", "S", "CariKod", "C1");
-			Satir("OutTahsilat", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Tip", "N", "Tutar", "50", "Doviz", "TL", "DovizKur", "1");
+			Satir("OutTahsilat", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Tip", "C", "Tutar", "50", "Doviz", "TL", "DovizKur", "1", "TTarih", new DateTime(2031, 5, 20));
 			Satir("OutZiyaret", "SirketKod", "02", "SubeKod", "2", "CariKod", "C1", "Tip", "Z");
 			Satir("OutSayim", "SirketKod", "02", "SubeKod", "2", "StokKod", "S1", "Miktar", "3");
 			Satir("OutGPS", "SirketKod", "02", "CariKod", "C1", "GLat", "41.0", "GLong", "29.0");
@@ -188,6 +194,7 @@ namespace MelmeFen.Tests
 				Assert.True(Gelen(t) == 1, t);
 			Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM TblCari WHERE IsYeni = 1"));
 			Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM OutTahsilat WHERE IsGonder = 1"));
+			Assert.StartsWith("2031-05-20", (string)GelenDeger("SELECT TTarih FROM Al_Tahsilat"));
 			Assert.Equal(0L, Scalar("SELECT (SELECT COUNT(*) FROM OutSayim) + (SELECT COUNT(*) FROM OutGPS) + (SELECT COUNT(*) FROM OutGPSZiyaret) + (SELECT COUNT(*) FROM OutSecimler)"));
 			// The new period after a sent exchange clears documents and visits and takes a new id.
 			Assert.Equal(0L, Scalar("SELECT (SELECT COUNT(*) FROM OutBelge) + (SELECT COUNT(*) FROM OutZiyaret)"));
@@ -266,7 +273,7 @@ namespace MelmeFen.Tests
 				for (int i = 0; i < 100 && Gelen("Al_PerGPS") == 0; i++)
 					Thread.Sleep(100);
 				zamanlayicilar.ForEach(t => t.Stop());
-				Assert.NotEqual(0L, Gelen("Al_PerGPS"));
+				Assert.Equal("41.0082|28.9784", GelenDeger("SELECT pLat || '|' || pLong FROM Al_PerGPS"));
 				Assert.Empty(Host.Errors);
 			}
 			finally
