@@ -11,7 +11,7 @@ namespace MelmeFen
 {
     /// <summary>
     /// Skip-visit screen. The reason picked from TblSebep is recorded for the customer on save,
-    /// and the visit is then ended as "Ziyaret Sonu" ends it, back to the customer list.
+    /// then back to the customer's visit screen, whose "Ziyaret Sonu" ends the visit.
     /// </summary>
     public class Form_BosGec
     {
@@ -67,15 +67,7 @@ namespace MelmeFen
                 if (cbnSebep.SelectedItemId < 0)
                     return;
                 if (TZiyaret.Ekle_BosGec(_ac.baglanti, carikod, DateTime.Now, lstKod[(int)cbnSebep.SelectedItemId]))
-                {
-                    // Ziyaret sonu, Form_Ziyaret'teki "5" gibi (konum kaydı yok)
-                    _ac.baglanti.RotaKod = "";
-                    _ac.baglanti.ZiyaretId = _ac.baglanti.Parametre.PlasKod + string.Format("{0:yyMMddhhmmss}", DateTime.Now);
-                    TZiyaret.Ekle_Ziyaret(_ac.baglanti, carikod, "", _ac.baglanti.basTar, DateTime.Now, DateTime.Now);
-
-                    Form_MusList frmmus = new Form_MusList();
-                    frmmus.Prepare_Form(_ac);
-                }
+                    Form_Ziyaret.Prepare_Form(_ac, carikod);
             };
         }
     }

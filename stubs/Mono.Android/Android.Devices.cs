@@ -417,14 +417,6 @@ namespace Android.OS
 	}
 }
 
-namespace Android.Os
-{
-	// The app only names this namespace in a using line.
-	internal sealed class NamespaceMarker
-	{
-	}
-}
-
 namespace Android.Util
 {
 	public static class Log
@@ -458,6 +450,3 @@ namespace Android.Preferences { internal sealed class NamespaceMarker { } }
 namespace Android.Views.InputMethods { internal sealed class NamespaceMarker { } }
 namespace Android.Views.Animations { internal sealed class NamespaceMarker { } }
 namespace Org.Json { internal sealed class NamespaceMarker { } }
-// Com.Google.Zxing: the Java ZXing binding's namespaces, only named in using lines.
-namespace Com.Google.Zxing { internal sealed class NamespaceMarker { } }
-namespace Com.Google.Zxing.Common { internal sealed class NamespaceMarker { } }

@@ -23,15 +23,7 @@ namespace MelmeFen.Tests
 		/// start loads the parameters, as they load only at start.</summary>
 		void Basla(string ekParam = "", Action ek = null)
 		{
-			// The first start builds the database on a worker thread; a build that failed (the
-			// app swallows it) is started again.
-			for (int n = 0; n < 3 && Scalar("SELECT COUNT(*) FROM sqlite_master WHERE name = 'OutBelge'") as long? != 1; n++)
-			{
-				Host.Start();
-				for (int i = 0; i < 300 && !Host.Toasts.Contains("Db Oluştu."); i++)
-					System.Threading.Thread.Sleep(100);
-				Host.WaitIdle();
-			}
+			Host.Start();
 			File.WriteAllText(Path.Combine(Home, "dnpce.ini"), "\n\n01\n\n1\n\nP1\n\n\n0\n\n0\n\n");
 			Satir("TblSirket", "SirketKod", "01", "SubeKod", 1, "SirketTanim", "Test AS");
 			Satir("TblParam", "SirketKod", "01", "SubeKod", 1, "EkParam", ekParam, "Y_ASip", 1, "Y_SFat", 1, "Y_SIrs", 1, "IsIskDegis", 1,

@@ -270,7 +270,9 @@ namespace MelmeFen.Tests
 			Basla();
 			Musteri(2, 0);
 			Assert.Contains("bs_cbnbosgec Spinner selected 0: \"B1 - Kapalı\"", Host.Do("row listvw 4"));
-			Assert.Contains("=== act_main: MusList ===", Host.Do("click bs_btnsave"));
+			Assert.Contains("=== act_main: FormZiyaret ===", Host.Do("click bs_btnsave"));
+			Assert.Contains("=== act_main: MusList ===", Host.Do("row listvw 6"));   // Ziyaret Sonu
+			Assert.Equal(1L, Scalar("SELECT COUNT(DISTINCT FaalId) FROM OutZiyaret WHERE CariKod = 'C005' AND Tip IN ('B', 'Z')"));
 			Assert.Equal("B:B1,Z:" + Bugun, Scalar("SELECT group_concat(Tip||':'||Acklm) FROM (SELECT * FROM OutZiyaret WHERE CariKod = 'C005' AND Tip <> 'P' ORDER BY Id)"));
 			Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM OutZiyaret WHERE CariKod = 'C005' AND Tip = 'P'"));
 		}
