@@ -54,11 +54,12 @@ namespace MelmeFen
             this.frmBelge = pfrmBelge;
 			this.acx = pacx;
 			
-			// The dialog is cancelable, but only the exit and OK buttons reset
+			// The dialog is cancelable. The exit and OK buttons and cancelling reset
 			// baglanti.globalwait, which Show sets to true.
 			dlg = new Dialog(ac,Resource.Style.FullHeightDialog);   
 			dlg.SetContentView (Resource.Layout.Dialog_BdlSec);   
 			dlg.SetTitle("Gelişmiş Koşul Seçim");
+			dlg.CancelEvent += delegate { this.baglanti.globalwait = false; };
 			dlg.SetCancelable(true);		  
 			//
 			GridView gridEtiket = (GridView)dlg.FindViewById(Resource.Id.gridviewBdlSec);		
@@ -77,9 +78,8 @@ namespace MelmeFen
 			InfoListAdapter adapterBdl = new InfoListAdapter(this.ac,lstsepetust);									
 			listBdl.Adapter = adapterBdl;			
 			listBdl.ItemClick += delegate(object sender, AdapterView.ItemClickEventArgs args) {
-				// Ek1 holds the row's position among the conditions listed, not its index in
-				// bdlList. That position becomes tmpid, which Hesapla, Doldur_Kalemler and Kaydet
-				// use as the index into pFatKalem.bdlList.
+				// Ek1 holds the row's index in bdlList. That index becomes tmpid, which Hesapla,
+				// Doldur_Kalemler and Kaydet use as the index into pFatKalem.bdlList.
 				tmpid = Convert.ToInt32(lstsepetust[Convert.ToInt32(args.Position)].Ek1);
 				Goster_Kalem();								
 			};			
@@ -245,6 +245,7 @@ namespace MelmeFen
 		private void Doldur_Kalemler(){
 			try {
 				TStok tempStok = new TStok(baglanti); 
+				try {
 				lstsepetklm.Clear();
 				int id = (int)tmpid;
 				if (((TBedelsiz)pFatKalem.bdlList[id]).Tip == "0") {
@@ -310,6 +311,7 @@ namespace MelmeFen
 			                                	"' OR Grup9Kod = '" + grpKod + 
 			                                	"' OR Grup10Kod = '" + grpKod +
 			                                	   "')");		                    
+								try {
 								bool has = tmpQry.Kayit_Sonraki();
 								while (has){							
 									// Each row returned reopens the stock by the group's DKod, not
@@ -336,15 +338,19 @@ namespace MelmeFen
 									lstsepetklm.Add(tmpListe);									
 									has = tmpQry.Kayit_Sonraki();
 								}								
+								} finally {
 								tmpQry.Kapat();
 								tmpQry.Dispose();
 								tmpQry = null;
+								}
 							}							
 						}
 					}
 				}
+				} finally {
 				tempStok.Dispose();
 				tempStok = null;	
+				}
 												
 			} catch (Exception e){
 				// Any failure while filling is only shown as a toast. The rows added before the
@@ -354,7 +360,6 @@ namespace MelmeFen
 		}
 		//
 		private void Doldur_BdlGir_Liste(){	
-			int rtmp = 0;
 			lstsepetust.Clear();
 			TStok pStk = new TStok(baglanti); 
 			for (int i = 0; i < pFatKalem.bdlList.Count; i++){
@@ -378,9 +383,7 @@ namespace MelmeFen
 				    if (pbgir){
 					    DataListItem tmpListe = new DataListItem();
 					    tmpListe.Id = ((TBedelsiz)pFatKalem.bdlList[i]).Id;
-					    // rtmp only counts rows that are actually added, so it skips applied or
-					    // filtered conditions.
-					    tmpListe.Ek1 = rtmp.ToString();
+					    tmpListe.Ek1 = i.ToString();
 					    if (((TBedelsiz)pFatKalem.bdlList[i]).Tip == "0") {
 						    pStk.Kayit_Ac(((TBedelsiz)pFatKalem.bdlList[i]).Kod);
 						    tmpListe.Kod = pStk.StokKod;										
@@ -392,7 +395,6 @@ namespace MelmeFen
 						    tmpListe.Ad = "OZEL GRUP/" + ((TBedelsiz)pFatKalem.bdlList[i]).Kod;
 					    }					
 					    this.lstsepetust.Add(tmpListe);
-					    rtmp++;
 			 	    }		
 				}	
 			}				
@@ -403,10 +405,6 @@ namespace MelmeFen
 		private bool Kaydet(){
 			bool r = false;			
 			try {
-				// The Id is recorded before RemoveAt, because after removal that index refers to a
-				// different condition or is out of range.
-				this.baglanti.lstapplied.Add(((TBedelsiz)pFatKalem.bdlList[tmpid]).Id);
-				pFatKalem.bdlList.RemoveAt(tmpid);
 				//
 				for (int i = 0; i < lstsepetklm.Count; i++) {
 					// Rows left at zero are skipped, so only the items the user actually chose
@@ -471,6 +469,10 @@ namespace MelmeFen
 					}
 				}
 				//
+				// The Id is recorded before RemoveAt, because after removal that index refers to a
+				// different condition or is out of range.
+				this.baglanti.lstapplied.Add(((TBedelsiz)pFatKalem.bdlList[tmpid]).Id);
+				pFatKalem.bdlList.RemoveAt(tmpid);
 				r= true;
 			} catch (Exception e) {
 				TGenelFuncs.Goster_HataMsg(e.Message,"", this.baglanti);				
@@ -479,7 +481,7 @@ namespace MelmeFen
 		}
 		//
 		public void Show(){
-			// globalwait stays true until the dialog is closed through one of its buttons.
+			// globalwait stays true until the dialog is closed through one of its buttons or cancelled.
 			this.baglanti.globalwait = true;
 			dlg.Show();
 		}

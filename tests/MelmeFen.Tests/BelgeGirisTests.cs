@@ -226,6 +226,33 @@ namespace MelmeFen.Tests
 			Has("Genel Toplam = 236.00 TL", s);
 		}
 
+		/// <summary>After the first condition is applied, its S2 alternative is hidden, and the
+		/// next dialog's first row is a second condition (ISK2, one S1 per 10): picking it opens S1.</summary>
+		[Fact]
+		public void BedelsizKosulSecimi_UygulanandanSonraSecilenKosulAcilir()
+		{
+			Basla("", () =>
+			{
+				Kosul();
+				Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 12, "IskId", 2, "Tip", "V", "RefId", 10, "KVTip", 1, "Kod", "S2", "Deger", 1);
+				Satir("TblKosulTip", "SirketKod", "01", "Kod", "ISK2", "Sira", 2);
+				Satir("TblKosulDetay", "SirketKod", "01", "SubeKod", 1, "Id", 3, "IskId", 3, "KosulKod", "K1", "KosulTipKod", "ISK2", "IsGelismis", 1);
+				Satir("TblKosulDetayEk", "SirketKod", "01", "SubeKod", 1, "Id", 3, "IskId", 3, "KosulTipKod", "ISK2", "KosulKod", "K1", "Tip", "S", "S_Deger", "S1");
+				Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 20, "IskId", 3, "Tip", "X", "Minm", 10, "Maxm", 9999, "Hedef", 10, "VerBag", 1);
+				Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 21, "IskId", 3, "Tip", "V", "RefId", 20, "KVTip", 1, "Kod", "S1", "Deger", 1);
+			});
+			Belge(0);
+			Liste();
+			D("inrow Sip_Kalem_Grd 0 click sipa_button2");
+			D("type edtMiktar 20");
+			D("click btnSave");
+			D("click Sip_Kalem_Btn_Kapat");
+			D("row listBdlSec 0");
+			D("inrow gridviewBdlSec 0 type SGirBelgeRowMiktar 2");
+			D("click btnBdlCik");
+			Has("SGirBelgeRowCode TextView \"Cay 500g\"", D("row listBdlSec 0"));
+		}
+
 		[Fact]
 		public void ButceKeypad_MiktarVeIskontolar_SatiraGecer()
 		{
