@@ -23,6 +23,8 @@ namespace MelmeFen
         {
             //query
             TCari cri = new TCari(ac.baglanti);
+            try
+            {
             // Reads the customer row once. Every value below comes from this record.
             cri.Kayit_Ac(this.cariKod);
             //----
@@ -74,10 +76,14 @@ namespace MelmeFen
             lst.Adapter = _ila;
 
 
-            // Disposed only after a successful fill. If the fill throws, the error goes to
+            }
+            finally
+            {
+            // Disposed whether or not the fill succeeds. If the fill throws, the error goes to
             // Prepare_Form's catch.
             cri.Dispose();
             cri = null;
+            }
 
 
         }
