@@ -78,6 +78,7 @@ namespace MelmeFen
 			}
 
 
+			TSorgu tmpSorgu = null;
 			string loc = "1";
 			try
 			{
@@ -178,7 +179,7 @@ namespace MelmeFen
 
 				loc = "7";
 
-				TSorgu tmpSorgu = new TSorgu(baglanti);
+				tmpSorgu = new TSorgu(baglanti);
 				TRota tmpRota = null;
 
 				loc = "8";
@@ -513,6 +514,12 @@ namespace MelmeFen
 			catch (Exception e)
 			{
 				string tmpErr = loc; Exception tmpX = e;
+				if (tmpSorgu != null)
+				{
+					tmpSorgu.Kapat();
+					tmpSorgu.Dispose();
+					tmpSorgu = null;
+				}
 				// The toast must be raised on the UI thread because this method runs on a worker
 				// thread.
 				baglanti.activity.RunOnUiThread(() =>
