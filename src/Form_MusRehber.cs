@@ -50,19 +50,15 @@ namespace MelmeFen
             // dialog is not cancelable and is dismissed on both the success and the error path.
             new Thread(new ThreadStart(delegate
             {
+                TSorgu sorgu = null;
                 try{
-                    lstsevk.Clear();
                     // The list is replaced rather than cleared in place, so the adapter bound by
                     // an earlier load keeps its old list until the new adapter is set.
-                    lstsevk = null;
-
-                    lstsevk = new List<DataListItem>();
+                    List<DataListItem> yeniListe = new List<DataListItem>();
                     // Position 0 is always the "-Yok-" entry with an empty code, so ListView
                     // positions map directly onto lstsevk indexes and choosing it returns an empty
                     // code.
-                    lstsevk.Add(new DataListItem(0, "", "-Yok-", ""));
-
-                    TSorgu sorgu;
+                    yeniListe.Add(new DataListItem(0, "", "-Yok-", ""));
 
                     sorgu = new TSorgu(ac.baglanti);
 
@@ -95,7 +91,7 @@ namespace MelmeFen
                     while (next)
                     {
 
-                            lstsevk.Add(new DataListItem(i, Convert.ToString(sorgu.Kayit_Deger("CariKod")), Convert.ToString(sorgu.Kayit_Deger("Unvan")), ""));
+                            yeniListe.Add(new DataListItem(i, Convert.ToString(sorgu.Kayit_Deger("CariKod")), Convert.ToString(sorgu.Kayit_Deger("Unvan")), ""));
                             i++;
                             next = sorgu.Kayit_Sonraki();
                         
@@ -113,12 +109,25 @@ namespace MelmeFen
                     // that was just built.
                     ac.baglanti.activity.RunOnUiThread(delegate
                     {
+                        lstsevk = yeniListe;
                         SpinnerListAdapter adapter = new SpinnerListAdapter(ac.appActivity, lstsevk);
                         lstMus.Adapter = adapter;
                     });
                 }
                 catch (Exception ex)
                 {
+                    if (sorgu != null)
+                    {
+                        try
+                        {
+                            sorgu.Kapat();
+                            sorgu.Dispose();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        sorgu = null;
+                    }
                     if (progressDialog != null)
                     {
                         progressDialog.Dismiss();
