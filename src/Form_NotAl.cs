@@ -27,7 +27,7 @@ namespace MelmeFen
 			tmpSorgu.Sorgu_Ac("SELECT * FROM OutZiyaret " +
 				" WHERE SirketKod = '" + _ac.baglanti.SirketKod + "'" +
 				"   AND SubeKod = " + _ac.baglanti.SubeKod.ToString() + "" +
-				"   AND CariKod = '" + pCariKod + "'" +
+				"   AND CariKod = '" + (pCariKod ?? "").Replace("'", "''") + "'" +
 				"   AND Tip = 'N' ");
 			if (tmpSorgu.Kayit_Sonraki())
 			{
