@@ -78,7 +78,7 @@ namespace MelmeFen
                 // not fit are the ones dropped.
                 i2 = pStr.Length - 1;
                 i = pGenislik - 1;
-                while (i > 0)
+                while (i >= 0)
                 {
                     if (i2 < 0)
                     {
@@ -424,11 +424,14 @@ namespace MelmeFen
                 belge.FisBelgeTip = TFisBelgeTip.btAracYuk;
                 tw = new TFaturaDizaynTool(baglanti, belge);
                 tw.Yazdir_Fatura(false);
-                tw.Dispose();
             }
             catch (Exception e)
             {
                 TGenelFuncs.Goster_HataMsg(e.Message, "TBelge", baglanti);
+            }
+            if (tw != null)
+            {
+                tw.Dispose();
             }
             if (belge != null)
             { 
@@ -736,8 +739,8 @@ namespace MelmeFen
                         elm2.StokKod = query.Kayit_Deger("StokKod").ToString();
                         elm2.stokAd = query.Kayit_Deger("StokIsim").ToString();
                         elm2.Miktar = Convert.ToDouble(query.Kayit_Deger("GIDEN"));
-                        // The unit is read from the BirimEtk column.
-                        elm2.birim = query.Kayit_Deger("BirimEtk").ToString();
+                        // The unit is read from the BirimEtk_1 column.
+                        elm2.birim = query.Kayit_Deger("BirimEtk_1").ToString();
                         lstDepo.Add(elm2);
                     }
                 }
@@ -831,7 +834,7 @@ namespace MelmeFen
                         elm2.StokKod = query.Kayit_Deger("StokKod").ToString();
                         elm2.stokAd = query.Kayit_Deger("StokIsim").ToString();
                         elm2.Miktar = Convert.ToDouble(query.Kayit_Deger("GIDEN"));
-                        elm2.birim = query.Kayit_Deger("BirimEtk").ToString();
+                        elm2.birim = query.Kayit_Deger("BirimEtk_1").ToString();
                         elm2.CariKod = query.Kayit_Deger("CariKod").ToString();
                         lstDepo.Add(elm2);
                     }
@@ -956,9 +959,11 @@ namespace MelmeFen
                 lstRapor.Add(SorguStr);
                 //SİPARİŞ TOPLAMI:
                 genelToplam = 0;
-                // This query has no company filter, so order documents of every company are
-                // summed.
-                query.Sorgu_Ac("SELECT GenelToplam FROM OutBelge WHERE BelgeTip='S' ");
+                // Only order documents of the current company are summed.
+                query.Sp_Hazirla("SELECT GenelToplam FROM OutBelge WHERE BelgeTip='S' " +
+                                 "   AND SirketKod = ?");
+                query.Sp_Parametre_Ekle("@SirketKod", System.Data.DbType.String, 15, baglanti.SirketKod);
+                query.Sp_Ac();
                 while (query.Kayit_Sonraki())
                 {
                     genelToplam += Convert.ToDouble(query.Kayit_Deger("GenelToplam"));
@@ -1049,9 +1054,12 @@ namespace MelmeFen
                 lstRapor.Add(SorguStr);
                 
                 genelToplam = 0;
-                // This total has no company filter either.
-                query.Sorgu_Ac("SELECT GenelToplam FROM OutBelge WHERE BelgeTip IN ('I','F') " +
-                               "   AND BelgeTur = '2' ");
+                // This total covers the current company only.
+                query.Sp_Hazirla("SELECT GenelToplam FROM OutBelge WHERE BelgeTip IN ('I','F') " +
+                                 "   AND BelgeTur = '2' " +
+                                 "   AND SirketKod = ?");
+                query.Sp_Parametre_Ekle("@SirketKod", System.Data.DbType.String, 15, baglanti.SirketKod);
+                query.Sp_Ac();
                 while (query.Kayit_Sonraki())
                 {
                     genelToplam += Convert.ToDouble(query.Kayit_Deger("GenelToplam"));
@@ -1219,7 +1227,7 @@ namespace MelmeFen
                             result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_Nakit), 76, 10, true);
                             result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_KK), 86, 10, true);
                             result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_CS), 96, 10, true);
-                            result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_Acik), 105, 10, true);
+                            result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_Acik), 106, 10, true);
                             lstRapor.Add("------------------------------ ------- ------- --------- --------- --------- --------- --------- --------- ---------");
                             SorguStr = "";
                             for (int j = 0; j < result_Str.Length; j++) {
@@ -1243,9 +1251,9 @@ namespace MelmeFen
                     result_Str = Doldur_Str(130);
                     CariKod = query.Kayit_Deger("CariKod").ToString();
                     result_Str = Ekle_Str(result_Str, query.Kayit_Deger("Unvan").ToString(), 0, 30, false);
-                    // hh is the 12-hour clock, so 14:30 prints as 02:30.
-                    result_Str = Ekle_Str(result_Str, string.Format("{0:hh:mm}", Convert.ToDateTime(query.Kayit_Deger("BasTarih"))), 32, 5, false);
-                    result_Str = Ekle_Str(result_Str, string.Format("{0:hh:mm}", Convert.ToDateTime(query.Kayit_Deger("BitTarih"))), 40, 5, false);
+                    // HH is the 24-hour clock, so 14:30 prints as 14:30.
+                    result_Str = Ekle_Str(result_Str, string.Format("{0:HH:mm}", Convert.ToDateTime(query.Kayit_Deger("BasTarih"))), 32, 5, false);
+                    result_Str = Ekle_Str(result_Str, string.Format("{0:HH:mm}", Convert.ToDateTime(query.Kayit_Deger("BitTarih"))), 40, 5, false);
 
                     Tutar = 0;
                     // Per-customer sums cover all of that customer's documents, not only those of
@@ -1381,7 +1389,7 @@ namespace MelmeFen
                             Tutar -= Convert.ToDouble(query2.Kayit_Deger("Tut"));
                         } catch { }
                     }
-                    result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar), 105, 10, true);
+                    result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar), 106, 10, true);
                     query2.Kapat();
                     Tutar_Acik += Tutar;
 
@@ -1402,7 +1410,7 @@ namespace MelmeFen
                     result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_Nakit), 76, 10, true);
                     result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_KK), 86, 10, true);
                     result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_CS), 96, 10, true);
-                    result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_Acik), 105, 10, true);
+                    result_Str = Ekle_Str(result_Str, string.Format("{0:###0.##}", Tutar_Acik), 106, 10, true);
                     lstRapor.Add("------------------------------ ------- ------- --------- --------- --------- --------- --------- --------- ---------");
                     SorguStr = "";
                     for (int j = 0; j < result_Str.Length; j++) {
@@ -1775,11 +1783,11 @@ namespace MelmeFen
             // KayNo marks the stage reached. It is put in front of the error message when the
             // report fails.
             string KayNo = "a1";
+            TSorgu query = new TSorgu(baglanti);
+            TSorgu query2 = new TSorgu(baglanti);
+            TSorgu query3 = new TSorgu(baglanti);
             try
             {
-                TSorgu query = new TSorgu(baglanti);
-                TSorgu query2 = new TSorgu(baglanti);
-                TSorgu query3 = new TSorgu(baglanti);
                 String SorguStr;
                 string[] result_Str;
                 double TotalGenel = 0, TotalNakit = 0, TotalKredi = 0, TotalCekSen = 0;
@@ -1803,6 +1811,7 @@ namespace MelmeFen
                 query.Sorgu_Ac(SorguStr);
                 KayNo = "a4";
                 double t_genel = 0;
+                string lastCari = null;
                 while (query.Kayit_Sonraki()) {
                     KayNo = "a5";
                     result_Str = Doldur_Str(125);
@@ -1838,9 +1847,10 @@ namespace MelmeFen
                     query.Kayit_Deger("CariKod").ToString();
                     lstRapor.Add(SorguStr);
                     KayNo = "a6";
-                    // Collections are fetched for each invoice row, so a customer with several
-                    // invoices has the same collections listed, and added to the totals, once per
-                    // invoice.
+                    // Collections are fetched once per customer, on that customer's first invoice
+                    // row, since the invoices come ordered by CariKod.
+                    if (lastCari != query.Kayit_Deger("CariKod").ToString()) {
+                    lastCari = query.Kayit_Deger("CariKod").ToString();
                     SorguStr = "SELECT * FROM OutTahsilat " +
                                        " WHERE CariKod = '" + Al_SqlStr(query.Kayit_Deger("CariKod").ToString()) + "'" +
                                        "   AND IsGonder = 0 " +
@@ -1873,6 +1883,7 @@ namespace MelmeFen
                         lstRapor.Add(SorguStr);
                     }
                     query3.Kapat();
+                    }
                     KayNo = "a7";
                 }
                 query.Kapat();         
@@ -1968,22 +1979,17 @@ namespace MelmeFen
                     lstRapor.Add(SorguStr);
                 }
                 KayNo = "a13";
-                if (query != null)
-                { 
-                    query.Dispose(); 
-                }
-                query = null;
-                if (query2 != null)
-                { 
-                    query2.Dispose(); 
-                }
-                query2 = null;
-                
             }
             catch (Exception e)
             {
                 // The stage code is kept in the message, for example "a6:...".
                 throw new Exception(KayNo + ":" + e.Message);
+            }
+            finally
+            {
+                query.Dispose();
+                query2.Dispose();
+                query3.Dispose();
             }
         }
         

@@ -199,14 +199,14 @@ namespace MelmeFen
 			// written in those cells.
 			String[] tmp2 = Doldur_Str(pGenislik);
 
-			// Right alignment copies from the end of the text backwards and stops before cell 0.
-			// So at most pGenislik-1 characters show, and the first characters are the ones
-			// dropped. For width 5 and "123456", the field shows " 3456".
+			// Right alignment copies from the end of the text backwards. So at most pGenislik
+			// characters show, and the first characters are the ones dropped. For width 5 and
+			// "123456", the field shows "23456".
 			if (pHiza == 1)
 			{
 				jj = pStr.Length - 1;
 				ii = pGenislik - 1;
-				for (; ii > 0;)
+				for (; ii >= 0;)
 				{
 					if (jj < 0)
 					{
@@ -624,9 +624,7 @@ namespace MelmeFen
 									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:dd.MM.yyyy}",DateTime.Today), dz.Sutun, dz.Gen, dz.Hizala);
 									break;
 								case 202: //sistem saat
-									// "hh" is the 12-hour clock with no AM/PM marker, so 14:30
-									// prints as 02:30.
-									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:hh:mm}",DateTime.Now), dz.Sutun, dz.Gen, dz.Hizala);
+									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:HH:mm}",DateTime.Now), dz.Sutun, dz.Gen, dz.Hizala);
 									break;
 								case 300: // belege tarih
 									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:dd.MM.yyyy}",tahsilat.Tarih), dz.Sutun, dz.Gen, dz.Hizala);
@@ -961,7 +959,7 @@ namespace MelmeFen
 									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:dd.MM.yyyy}",DateTime.Today), dz.Sutun, dz.Gen, dz.Hizala);
 									break;
 								case 202: //sistem saat
-									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:hh:mm}",DateTime.Now), dz.Sutun, dz.Gen, dz.Hizala);
+									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:HH:mm}",DateTime.Now), dz.Sutun, dz.Gen, dz.Hizala);
 									break;
 								case 700:
 									rowLines[ii] = Ekle_Str(tmp, dz.Not, dz.Sutun, dz.Gen, dz.Hizala);
@@ -1405,7 +1403,7 @@ namespace MelmeFen
 									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:dd.MM.yyyy}",DateTime.Today), dz.Sutun, dz.Gen, dz.Hizala);
 									break;
 								case 202: //sistem saat
-									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:hh:mm}",DateTime.Now), dz.Sutun, dz.Gen, dz.Hizala);
+									rowLines[ii] = Ekle_Str(tmp, string.Format("{0:HH:mm}",DateTime.Now), dz.Sutun, dz.Gen, dz.Hizala);
 									break;
 								case 203: // irsaliye serileri
 									String seriler = "";

@@ -150,6 +150,8 @@ namespace MelmeFen.Tests
 			Belge(1, "S-1", "S", "A", "ST01", 3, "ST02", 2);
 			Belge(2, "F-1", "F", "K", "ST01", 5, "ST02", 5);
 			Belge(3, "I-1", "I", "A", "ST01", 2.5);
+			foreach (string tip in new[] { "S", "F" })
+				Satir("OutBelge", "SirketKod", "S2", "SubeKod", 1, "Id", tip == "S" ? 8 : 9, "CariKod", "C001", "BelgeTip", tip, "BelgeTur", "2", "GenelToplam", 1000);
 			Satir("OutZiyaret", "SirketKod", "S1", "SubeKod", 1, "Id", 1, "CariKod", "C001", "Tip", "Z", "BasTarih", DateTime.Today.AddHours(14.5), "BitTarih", DateTime.Today.AddHours(15));
 			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 1, "CariKod", "C001", "Tip", "K", "Tutar", 250, "DovizTutar", 250);
 			Satir("OutTahsilat", "SirketKod", "S1", "SubeKod", 1, "Id", 2, "CariKod", "C001", "Tip", "C", "Tutar", 300, "DovizTutar", 300, "VTarih", new DateTime(2031, 3, 15));
