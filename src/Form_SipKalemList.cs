@@ -41,6 +41,7 @@ namespace MelmeFen
         MobileBarcodeScanner scanner;
 
         List<TKalem> lstKalem = new List<TKalem>();
+        readonly object kalemKilit = new object();
 
         TextView lbltbutce, lblbutceoran;
 
@@ -51,8 +52,8 @@ namespace MelmeFen
         /// <summary>
         /// Copies the on-screen quantities back into the document. Edited items with no document
         /// line become new "N" lines, but only when the quantity is above 0. Edited items that
-        /// already have a line just update its quantity and budget discounts. Errors are swallowed,
-        /// so one failing item stops the rest silently.
+        /// already have a line just update its quantity and budget discounts. Errors are swallowed
+        /// per item, so one failing item does not stop the rest.
         /// </summary>
         void Kaydet_Kalemler()
         {
@@ -61,6 +62,8 @@ namespace MelmeFen
                 int kalemsira = 1;
                 for (int i = 0; i < lstKalem.Count; i++)
                 {
+                    try
+                    {
                     if (lstKalem[i] != null && lstKalem[i].isedited)
                     {
                         if (lstKalem[i].KalemBelge == null)
@@ -141,6 +144,10 @@ namespace MelmeFen
                             }
                         }
                     }
+                    }
+                    catch
+                    {
+                    }
                 }
             }
             catch
@@ -151,6 +158,21 @@ namespace MelmeFen
         private static string SqlStr(string s)
         {
             return s == null ? "" : s.Replace("'", "''");
+        }
+
+        private static bool EkParamBayrakVar(string ekParam, string bayrak)
+        {
+            int p = ekParam.IndexOf(bayrak);
+            while (p != -1)
+            {
+                int son = p + bayrak.Length;
+                if (son >= ekParam.Length || !char.IsDigit(ekParam[son]))
+                {
+                    return true;
+                }
+                p = ekParam.IndexOf(bayrak, son);
+            }
+            return false;
         }
 
         /// <summary>
@@ -191,24 +213,39 @@ namespace MelmeFen
                     issarjf = true;
                 }
 
+                TSorgu tmpSorgu = null;
                 try
                 {
                     // Old items drop their references to document lines before the list is
                     // replaced, so the previous adapter cannot keep those lines reachable.
-                    for (int tmpi = 0; tmpi < lstKalem.Count; tmpi++)
+                    ManualResetEventSlim kalemTemiz = new ManualResetEventSlim(false);
+                    ac.baglanti.activity.RunOnUiThread(() =>
                     {
-                        lstKalem[tmpi].Tag1 = null;
-                        lstKalem[tmpi].Tag2 = null;
-                        lstKalem[tmpi].Tag3 = null;
-                        lstKalem[tmpi].Tag4 = null;
-                        lstKalem[tmpi].KalemBelgeList = null;
-                        lstKalem[tmpi] = null;
-                    }
-                    lstKalem.Clear();
-                    lstKalem = null;
-                    lstKalem = new List<TKalem>();
+                        try
+                        {
+                            grdlist.Adapter = null;
+                            for (int tmpi = 0; tmpi < lstKalem.Count; tmpi++)
+                            {
+                                lstKalem[tmpi].Tag1 = null;
+                                lstKalem[tmpi].Tag2 = null;
+                                lstKalem[tmpi].Tag3 = null;
+                                lstKalem[tmpi].Tag4 = null;
+                                lstKalem[tmpi].KalemBelgeList = null;
+                                lstKalem[tmpi] = null;
+                            }
+                            lstKalem.Clear();
+                            lstKalem = null;
+                            lstKalem = new List<TKalem>();
+                        }
+                        finally
+                        {
+                            kalemTemiz.Set();
+                        }
+                    });
+                    kalemTemiz.Wait();
+                    kalemTemiz.Dispose();
 
-                    TSorgu tmpSorgu = new TSorgu(baglanti);
+                    tmpSorgu = new TSorgu(baglanti);
                     err = "2";
                     string tmpy = " (SELECT DepoMik FROM TblStokDepo f " +
                       "   WHERE f.StokKod = s.StokKod " +
@@ -725,6 +762,18 @@ namespace MelmeFen
                 }
                 catch (Exception ex)
                 {
+                    if (tmpSorgu != null)
+                    {
+                        try
+                        {
+                            tmpSorgu.Kapat();
+                            tmpSorgu.Dispose();
+                        }
+                        catch
+                        {
+                        }
+                        tmpSorgu = null;
+                    }
                     ac.baglanti.activity.RunOnUiThread(() =>
                     {
                         ac.baglanti.activity.OnContentChanged();
@@ -1003,16 +1052,19 @@ namespace MelmeFen
             {
                 try
                 {
-                    Prepare_KalemList(ac.lastgrup1, ac.lastgrup2, ac.lastgrup3, ac.lastgrup4, ac.lastgrup5, istb, issarj, arastr, isdepo);
-                    // The progress dialog is closed from the worker thread, before the adapter is
-                    // rebound.
-                    if (progress != null)
+                    lock (kalemKilit)
                     {
-                        progress.Dismiss();
-                        progress.Dispose();
+                        Prepare_KalemList(ac.lastgrup1, ac.lastgrup2, ac.lastgrup3, ac.lastgrup4, ac.lastgrup5, istb, issarj, arastr, isdepo);
+                        // The progress dialog is closed from the worker thread, before the adapter is
+                        // rebound.
+                        if (progress != null)
+                        {
+                            progress.Dismiss();
+                            progress.Dispose();
+                        }
+                        Android.Util.Log.Info("IXVONO", "Adaptör");
+                        Doldur_KalemAdaptor();
                     }
-                    Android.Util.Log.Info("IXVONO", "Adaptör");
-                    Doldur_KalemAdaptor();
                     Android.Util.Log.Info("IXVONO", "Adaptör OK");
                 }
                 catch (Exception ex)
@@ -1508,8 +1560,10 @@ namespace MelmeFen
             // Listing by search text happens only through the search button.
             edtara.KeyPress += delegate (object s, View.KeyEventArgs e)
             {
+                e.Handled = false;
                 if (e.KeyCode == Keycode.Enter)
                 {
+                    e.Handled = true;
                     TStok tmpq = new TStok(baglanti);
 
                     String tmps = tmpq.Bul_Barkod(edtara.Text);
@@ -1788,7 +1842,7 @@ namespace MelmeFen
                         if (tmpR.tip == "B")
                         {
                             tmpR.miktar = 0;
-                            lstsepetalt[i].EDeger = 0;
+                            lstsepetalt[i].Deger = 0;
                             i++;
                         }
                     }
@@ -1953,6 +2007,7 @@ namespace MelmeFen
                 {
                     // A header name containing "%5" sets isyuzde5. Kaydet_Bedelsiz uses this flag
                     // to force a fixed Isk4 on the paid lines.
+                    isyuzde5 = false;
                     if (Convert.ToString(tmpQ.Kayit_Deger("Tanim")).IndexOf("%5") != -1)
                     {
                         isyuzde5 = true;
@@ -2245,11 +2300,12 @@ namespace MelmeFen
 
 
 
-                        // A fixed basket price overrides the looked-up price. Fiyat was already
-                        // computed from the earlier DovizFiyat.
+                        // A fixed basket price overrides the looked-up price. Fiyat is
+                        // recomputed from it.
                         if (tmpRS.fiyat > 0)
                         {
                             tmpBD.DovizFiyat = tmpRS.fiyat;
+                            tmpBD.Fiyat = tmpBD.DovizFiyat * tmpBD.DovizKur;
                         }
 
                         // A per-item basket discount goes into the discount slot chosen by KlmIsk
@@ -2462,8 +2518,8 @@ namespace MelmeFen
 
                             // The flags are tested in order from 1 upward with IndexOf. A flag
                             // text such as "YISK_1" also matches inside "YISK_10" to "YISK_12", so
-                            // slot 1 is chosen whenever any of those is present.
-                            if (baglanti.Parametre.EkParam.IndexOf("YISK_1") != -1)
+                            // slot 1 requires the flag not to be followed by a digit.
+                            if (EkParamBayrakVar(baglanti.Parametre.EkParam, "YISK_1"))
                             {
                                 tmpBD.Isk1 = tmpK.isk;
                             }
