@@ -79,7 +79,7 @@ namespace MelmeFen
 
             new Thread(new ThreadStart(delegate
             {
-                TSorgu srg;
+                TSorgu srg = null;
                 String sorgu;
                 bool srgkayit;
                 String slt1;
@@ -172,6 +172,13 @@ namespace MelmeFen
 
                 catch (Exception exp)
                 {
+                    if (srg != null)
+                    {
+                        srg.Kapat();
+                        srg.Dispose();
+                        srg = null;
+                    }
+
                     if (progressDialog != null)
                     {
                         progressDialog.Dismiss();
