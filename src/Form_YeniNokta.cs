@@ -235,10 +235,13 @@ namespace MelmeFen
                 kydcari.OKod1N = Convert.ToInt32(txtm2.Text);
                 kydcari.OKod2N = Convert.ToInt32(txtsubeno.Text);
                 kydcari.Ilce = txtilce.Text;
-                kydcari.OKod7S = "";
-                kydcari.OKod8S = "";
-                kydcari.OKod9S = "";
-                kydcari.OKod10S = "";
+                if (isyenicari)
+                {
+                    kydcari.OKod7S = "";
+                    kydcari.OKod8S = "";
+                    kydcari.OKod9S = "";
+                    kydcari.OKod10S = "";
+                }
 
                 // A photo name is split into a 30-character head and the rest, one part per field.
                 // For example, "act" + a 36-character GUID + ".jpg" is 43 characters: the first 30
@@ -258,7 +261,7 @@ namespace MelmeFen
                 }
 
 
-                if (rs2 != null)
+                if (rs2 != "")
                 {
                     if (rs2.Length > 30)
                     {
@@ -300,6 +303,8 @@ namespace MelmeFen
                 // Cari Ozellikler
 
                 TSorgu tmpr3 = new TSorgu(_ac.baglanti);
+                try
+                {
 
                 // Feature rows are replaced as a whole. Both tables are emptied for this customer,
                 // then only the chosen features are inserted again.
@@ -355,6 +360,12 @@ namespace MelmeFen
                     tmpr3.Sp_Parametre_Ekle("@Val", DbType.Double, 0);
                     tmpr3.Sp_Calistir();
                     tmpr3.Sp_Parametre_Temizle();
+                }
+
+                }
+                finally
+                {
+                    tmpr3.Dispose();
                 }
 
                 kydcari = null;
@@ -521,9 +532,9 @@ namespace MelmeFen
                 TSorgu tmpr1 = new TSorgu(_ac.baglanti);                
                 TSorgu tmpr2 = new TSorgu(_ac.baglanti);
 
-                // The company and customer codes are joined into the SQL text as literals. A quote
-                // inside either would break the statement.
-                tmpr2.Sorgu_Ac("SELECT SecimKod,Val FROM OutSecimler  WHERE SirketKod = '" + _ac.baglanti.SirketKod + "'   AND CariKod = '" + carikod + "'");
+                // The company and customer codes are joined into the SQL text as literals; quotes in
+                // the customer code are doubled.
+                tmpr2.Sorgu_Ac("SELECT SecimKod,Val FROM OutSecimler  WHERE SirketKod = '" + _ac.baglanti.SirketKod + "'   AND CariKod = '" + (carikod ?? "").Replace("'", "''") + "'");
                 List<DataListItem> tdlst = new List<DataListItem>();
              
                 while (tmpr2.Kayit_Sonraki())
@@ -534,7 +545,7 @@ namespace MelmeFen
 
                 if (tdlst.Count == 0)
                 {
-                    tmpr2.Sorgu_Ac("SELECT SecimKod,Val FROM TblSecimCari  WHERE SirketKod = '" + _ac.baglanti.SirketKod + "'   AND CariKod = '" + carikod + "'");
+                    tmpr2.Sorgu_Ac("SELECT SecimKod,Val FROM TblSecimCari  WHERE SirketKod = '" + _ac.baglanti.SirketKod + "'   AND CariKod = '" + (carikod ?? "").Replace("'", "''") + "'");
 
                     while (tmpr2.Kayit_Sonraki())
                     {
@@ -855,6 +866,7 @@ namespace MelmeFen
             }
 
             tmpr.Kapat();
+            tmpr.Dispose();
             tmpr = null;
 
             SpinnerListAdapter tadp = new SpinnerListAdapter(_ac.appActivity, aryGrup1);

@@ -214,6 +214,7 @@ namespace MelmeFen.Tests
 			Assert.Contains("=== act_main: MusList ===", Host.Do("click btngonder"));
 			Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM TblCari WHERE IsYeni = 1 AND Unvan = 'Yeni Büfe 2'"));
 			Assert.Equal("S1", Scalar("SELECT group_concat(SecimKod) FROM OutSecimler WHERE CariKod = '" + kod + "'"));
+			Assert.True(File.Exists(Path.Combine(Home, (string)Scalar("SELECT OKodS7||OKodS8 FROM TblCari WHERE CariKod = '" + kod + "'"))));
 		}
 
 		[Fact]
