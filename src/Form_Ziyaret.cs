@@ -319,9 +319,9 @@ namespace MelmeFen
                        // Ending the visit clears the route and starts a new visit id from the
                        // salesperson code and the current time.
                        _ac.baglanti.RotaKod = "";
-                       // "hh" is the 12-hour clock, so morning and afternoon times with the same
-                       // digits give the same id.
-                       _ac.baglanti.ZiyaretId = _ac.baglanti.Parametre.PlasKod + string.Format("{0:yyMMddhhmmss}", DateTime.Now);
+                       // "HH" is the 24-hour clock, so morning and afternoon times give distinct
+                       // ids.
+                       _ac.baglanti.ZiyaretId = _ac.baglanti.Parametre.PlasKod + string.Format("{0:yyMMddHHmmss}", DateTime.Now);
                        if (_ac.baglanti.isZiyaret)
                        {
                             string RotaAdi = "";
@@ -373,8 +373,9 @@ namespace MelmeFen
                                         return;
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception EX)
                                 {
+                                    TGenelFuncs.Goster_HataMsg(EX.Message, "", _ac.baglanti);
                                     Form_MusList frmmus = new Form_MusList();
                                     frmmus.Prepare_Form(_ac);
                                     return;
