@@ -167,8 +167,8 @@ namespace MelmeFen
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            // Recycled row views keep their earlier FocusChange handlers; the -= with a new empty
-            // lambda removes nothing, so handlers pile up on each bind.
+            // FocusChange handlers are attached only when a row view is first inflated; recycled
+            // views keep them and find their list item through Tag.
             View view = convertView ?? _activity.LayoutInflater.Inflate(
                     Resource.Layout.HizliSipRow, parent, false);
             ;
@@ -194,6 +194,7 @@ namespace MelmeFen
                 // view is recycled.
                 txt6.Tag = position;
                 txt6.FocusChange -= (object _sender, View.FocusChangeEventArgs _args) => { } ;
+                if (convertView == null)
                 txt6.FocusChange += (object sender, View.FocusChangeEventArgs args) =>
                 {
                     // While the form is busy, focus changes make no edits to the list or the
@@ -208,11 +209,11 @@ namespace MelmeFen
                                 bool cansend = true;
                                 // Limits apply only to positive amounts; 0 always passes and
                                 // clears the line through AktarKalem.
-                                if (Convert.ToInt32(txtbox.Text) > 0)
+                                if (Convert.ToDouble(txtbox.Text) > 0)
                                 {
                                     // Below MinStok the entry is reset to 0 and the total
                                     // refreshed; for example with MinStok 5, entering 3 gives 0.
-                                    if (Convert.ToInt32(txtbox.Text) < Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].MinStok))
+                                    if (Convert.ToDouble(txtbox.Text) < Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].MinStok))
                                     {
                                         cansend = false;
                                         txtbox.Text = "0";
@@ -227,7 +228,7 @@ namespace MelmeFen
                                         formkalem.RefreshTotal();
                                         TGenelFuncs.Goster_HataMsg("Min. değerin üstünde miktar girmelisiniz!", "", ac.baglanti);
                                     }
-                                    else if (Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].MaxStok) > 0 && Convert.ToInt32(txtbox.Text) > Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].MaxStok))
+                                    else if (Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].MaxStok) > 0 && Convert.ToDouble(txtbox.Text) > Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].MaxStok))
                                     {
                                         cansend = false;
                                         txtbox.Text = "0";
@@ -248,8 +249,8 @@ namespace MelmeFen
                                 {
                                     try
                                     {
-                                        // Text that is not a whole number fails the
-                                        // Convert.ToInt32 checks above and the outer catch drops
+                                        // Text that is not a number fails the
+                                        // Convert.ToDouble checks above and the outer catch drops
                                         // the edit with no message.
                                         _dataList[Convert.ToInt32(txtbox.Tag)].Miktar = Convert.ToDouble(txtbox.Text);
 
@@ -285,6 +286,7 @@ namespace MelmeFen
                 txt7.FocusChange -= (object _sender, View.FocusChangeEventArgs _args) => { };
                 // Same rules as the paid amount, but the free amount is stored as a whole number
                 // and no row total is shown for it.
+                if (convertView == null)
                 txt7.FocusChange += (object sender, View.FocusChangeEventArgs args) =>
                 {
                     if (!formkalem.iswaiting)
