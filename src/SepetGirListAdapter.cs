@@ -91,6 +91,7 @@ namespace MelmeFen
                 txt3.Tag = position;
                 this.isref = false;
                 txt3.AfterTextChanged -= (object _sender, Android.Text.AfterTextChangedEventArgs _args) => { };
+                if (convertView == null)
                 txt3.AfterTextChanged += (object sender, Android.Text.AfterTextChangedEventArgs _args) =>
                 {
                     if (!isref)
@@ -190,10 +191,10 @@ namespace MelmeFen
                                             Toast.MakeText(this.baglanti.activity, "Verilebilecek miktar aşıldı!", ToastLength.Long).Show();
                                         });
                                         // Putting the old text back fires this handler again with
-                                        // the old amount; the item in aryKalem is zeroed and the
-                                        // totals recalculated.
+                                        // the old amount; the item in aryKalem is set back to the
+                                        // old amount and the totals recalculated.
                                         txtbox.Text = fark.ToString();
-                                        ((TSepetKalem)this.aryKalem[Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].UstCode)]).miktar = 0;
+                                        ((TSepetKalem)this.aryKalem[Convert.ToInt32(_dataList[Convert.ToInt32(txtbox.Tag)].UstCode)]).miktar = fark;
                                         if (this.frmBelge.sepettip == "B")
                                         {
                                             this.frmBelge.Hesapla_Bedelsiz();
@@ -276,12 +277,14 @@ namespace MelmeFen
                 EditText txt3 = view.FindViewById<EditText>(Resource.Id.SGirBelgeRowMiktar);
                 txt1.Text = _dataList[position].Ad;
                 txt2.Text = string.Format("{0:0.00}", _dataList[position].AltCode);
+                txt3.Tag = null;
                 txt3.Text = string.Format("{0:0.00}", _dataList[position].Deger);
 
                 txt3.Tag = position;
                 txt3.AfterTextChanged -= (object _sender, Android.Text.AfterTextChangedEventArgs _args) => { };
-                // Unlike SepetGirListAdapter there is no isref guard, so filling the row during
-                // binding also triggers Hesapla.
+                // Unlike SepetGirListAdapter there is no isref guard; Tag is cleared while the row
+                // is filled, so binding does not trigger Hesapla.
+                if (convertView == null)
                 txt3.AfterTextChanged += (object sender, Android.Text.AfterTextChangedEventArgs _args) =>
                 {
                     EditText txtbox = (EditText)sender;
