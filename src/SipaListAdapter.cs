@@ -207,6 +207,13 @@ namespace MelmeFen
 						holders[i].mik.Click -= delegate(object s, EventArgs e)
 						{
 						};
+						holders[i].eisk7.Click -= isk_Click;
+						holders[i].btnfoto.SetOnClickListener(null);
+						holders[i].btnyeni.SetOnClickListener(null);
+						holders[i].btn.SetOnClickListener(null);
+						holders[i].btns.SetOnClickListener(null);
+						holders[i].btndepolar.SetOnClickListener(null);
+						holders[i].mik.SetOnClickListener(null);
 
 						
 						holders[i].Dispose();
@@ -309,14 +316,20 @@ namespace MelmeFen
 						// Quotes are doubled so stock and company codes with apostrophes do not
 						// break the SQL literal.
 						sorgu.Sorgu_Ac("SELECT * FROM TblCokluStokDepo  WHERE StokKod = '" + Convert.ToString(_dataList[Convert.ToInt32(btn.Tag.ToString())].StokKod).Replace("'", "''") + "'   AND SirketKod = '" + Convert.ToString(baglanti.SirketKod).Replace("'", "''") + "'");
-						while (sorgu.Kayit_Sonraki())
+						try
 						{
-							// Each entry reads "DepoKod:amount". For example, 1234.5 is shown as
-							// "1,234.5", with up to five decimals and no trailing zeros.
-							lst.Add(Convert.ToString(sorgu.Kayit_Deger("DepoKod")) + ":" + string.Format("{0:#,##0.#####}", Convert.ToDouble(sorgu.Kayit_Deger("DepoMik"))));
+							while (sorgu.Kayit_Sonraki())
+							{
+								// Each entry reads "DepoKod:amount". For example, 1234.5 is shown as
+								// "1,234.5", with up to five decimals and no trailing zeros.
+								lst.Add(Convert.ToString(sorgu.Kayit_Deger("DepoKod")) + ":" + string.Format("{0:#,##0.#####}", Convert.ToDouble(sorgu.Kayit_Deger("DepoMik"))));
+							}
 						}
-						sorgu.Kapat();
-						sorgu.Dispose();
+						finally
+						{
+							sorgu.Kapat();
+							sorgu.Dispose();
+						}
 						sorgu = null;
 
 						// An extra allocation row is appended only when the matching parameter is
@@ -502,7 +515,7 @@ namespace MelmeFen
 							temppos = Convert.ToInt32(btn.Tag.ToString());
 							AlertDialog.Builder diag = new AlertDialog.Builder((Context)baglanti.activity);
 							diag.SetMessage("Sipariş kalemini silmek istediğinize emin misiniz?").SetPositiveButton("Evet", SilSor_DlgConfirmClick)
-									.SetNegativeButton("Hayır", SilSor_DlgConfirmClick).Show();
+									.SetNegativeButton("Hayır", SilSor_DlgConfirmClick).Show().CancelEvent += delegate { issoruldu = false; };
 						}
 					}
 				};

@@ -54,6 +54,16 @@ namespace Android.Views
 		}
 
 		public event EventHandler Click;
+
+		public interface IOnClickListener
+		{
+		}
+
+		/// <summary>Only null is passed here: it drops the Click handlers.</summary>
+		public void SetOnClickListener(IOnClickListener l)
+		{
+			Click = null;
+		}
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
 		public event EventHandler<KeyEventArgs> KeyPress;
 
