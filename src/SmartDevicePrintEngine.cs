@@ -64,9 +64,8 @@ namespace MelmeFen
 		{
 			--x;
 			--y;
-			// The row check allows y equal to the height, which is out of range, so the array
-			// itself throws for that row.
-			if(x + Value.Length > iPageWidth  || x < 0 || y > iPageHeight || y < 0)
+			// The row check rejects y equal to the height, which is out of range.
+			if(x + Value.Length > iPageWidth  || x < 0 || y >= iPageHeight || y < 0)
 			{
 				throw new Exception("Page overflow");
 			}
@@ -88,7 +87,7 @@ namespace MelmeFen
 			--x;
 			--y;
 
-			if(x + Value.Length > iPageWidth || x < 0 || y > iPageHeight || y < 0)
+			if(x + Math.Max(Length, Value.Length) > iPageWidth || x < 0 || y >= iPageHeight || y < 0)
 			{
 				throw new Exception("Page overflow");
 			}
@@ -99,9 +98,8 @@ namespace MelmeFen
 			switch(Alignment)
 			{
 				case 0:
-					// The loop runs to Length, not to the text length, so left alignment only
-					// works when the text fills the whole field.
-					for(int i = 0;i != Length;i++)
+					// The loop runs to the text length; the rest of the field is left as it is.
+					for(int i = 0;i != Value.Length;i++)
 					{
 						PageBuffer[y,x + i] = Convert.ToChar(Value.Substring(i, 1));
 					}
@@ -144,8 +142,8 @@ namespace MelmeFen
 					Row += Convert.ToString(PageBuffer[RowNumber,i]);
 				}
 			}
-			// Trim returns a new string that is not used, so trailing spaces stay.
-			Row.Trim();
+			// Trailing spaces are removed.
+			Row = Row.TrimEnd();
 			return Row.ToString();
 		}
 		public void Dispose()
@@ -190,6 +188,8 @@ namespace MelmeFen
                         st = "f";
                         var socket = device.CreateRfcommSocketToServiceRecord(uuid);
                         st = "g";
+                        try
+                        {
                         socket.Connect();
 
                         st = "i";
@@ -206,7 +206,11 @@ namespace MelmeFen
                         }
                         Send(PageBuffer, isSlip, socket);
                         st = "j";
-                        socket.Close();
+                        }
+                        finally
+                        {
+                            socket.Close();
+                        }
                         st = "k";
                     }
                 }
@@ -287,12 +291,12 @@ namespace MelmeFen
                         st = "9";
                         V++;
                         K++;
-                        // A packet is sent when it is full or when the last cell is reached; the
+                        // A packet is sent when it is full; the rest goes after the last row. The
                         // full 512 bytes go every time, so the unused tail is sent as zeros.
-                        if ((V == PACKAGE_SIZE) || (K == (BoundX * BoundY)))
+                        if (V == PACKAGE_SIZE)
                         {
                             st = "10";
-                            s.OutputStream.BeginWrite(LocalData, 0, Convert.ToInt32(btw), delegate(IAsyncResult x) { return; }, State.On);
+                            s.OutputStream.Write(LocalData, 0, Convert.ToInt32(btw));
                             if (IsSlip == false)
                             {
                                 st = "11";
@@ -328,14 +332,29 @@ namespace MelmeFen
                         }
                     }
                     st = "16";
-                    // CR LF is added without checking room; if a row ends with V at 511, index 512
-                    // throws.
+                    // CR LF is added byte by byte; a full packet is sent before more is added.
                     LocalData[V] = 13;
                     V++;
+                    if (V == PACKAGE_SIZE)
+                    {
+                        s.OutputStream.Write(LocalData, 0, Convert.ToInt32(btw));
+                        Array.Clear(LocalData, 0, PACKAGE_SIZE);
+                        V = 0;
+                    }
                     st = "17";
                     LocalData[V] = 10;
                     V++;
+                    if (V == PACKAGE_SIZE)
+                    {
+                        s.OutputStream.Write(LocalData, 0, Convert.ToInt32(btw));
+                        Array.Clear(LocalData, 0, PACKAGE_SIZE);
+                        V = 0;
+                    }
                     st = "18";
+                }
+                if (V > 0)
+                {
+                    s.OutputStream.Write(LocalData, 0, Convert.ToInt32(btw));
                 }
             }
             catch (Exception)

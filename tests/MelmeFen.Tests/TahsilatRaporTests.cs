@@ -190,10 +190,26 @@ namespace MelmeFen.Tests
 
 			Assert.Contains("=== act_main: MainSayfasi ===", Yap("row listView1 2", "dialog item 6"));
 			string[] satirlar = File.ReadAllText(Yazici).TrimEnd('\0').Split(new[] { "\r\n" }, StringSplitOptions.None);
-			Assert.Equal(8, satirlar.Length);
+			Assert.Equal(9, satirlar.Length);
+			Assert.Equal("", satirlar[8]);
 			Assert.Equal(" SEVK IRSALIYESI                        ", satirlar[0]);
 			Assert.Equal("     ST01  Cay 500g            15 AD    ", satirlar[2]);
 			Assert.Equal("     ST02  Seker 1kg           12 KG    ", satirlar[3]);
+		}
+
+		/// <summary>A 30-column page: the sixteenth row ends at byte 510 of a 512-byte packet, and
+		/// its CR LF goes on into the next packet.</summary>
+		[Fact]
+		public void SatirSonuPaketSinirindaBolunur()
+		{
+			Baslat();
+			Dizayn("SV", new object[] { 1, 20, 30, 0, 0, "" }, new object[] { 700, 1, 1, 20, 0, "SEVK İRSALİYESİ" });
+			Belge(2, "F-1", "F", "K", "ST01", 5);
+			HostDevices.PrinterName = "PRN1";
+			Host.Start();
+
+			Yap("row listView1 2", "dialog item 6");
+			Assert.Equal(20 * 32, File.ReadAllText(Yazici).TrimEnd('\0').Length);
 		}
 
 		[Fact]
