@@ -197,7 +197,7 @@ namespace MelmeFen
                 }
                 catch (Exception)
                 {
-
+                    sqlConn.Close();
                 }
 
             // Created outside the file check, so Parametre is set after construction even when the
@@ -483,6 +483,8 @@ namespace MelmeFen
         public void Al_HangiKosullarVar()
         {
             isFiyatMusOzel = false;
+            isFiyatMusGrupOzel = false;
+            kosulVadeList.Clear();
             isFiyatFyGrup = false;
             isFiyatFyListe = false;
             isKdvGrup = false;
@@ -761,6 +763,7 @@ namespace MelmeFen
             // err records the last step reached. The catch shows it beside the message, so a
             // failure can be traced to a table or column.
             String err = "1";
+            TSorgu Srg = null;
             try
             {
                 if (memRotaList != null)
@@ -772,7 +775,7 @@ namespace MelmeFen
                 memRotaList = new ArrayList();
                 TRota item = null;
                 err = "2.1";
-                TSorgu Srg = new TSorgu(this);
+                Srg = new TSorgu(this);
                 Srg.Sorgu_Ac("SELECT * FROM TblRotaPlan " + " WHERE SirketKod = '" + SqlMetin(SirketKod) +
                              "'" + "   AND SubeKod = " + SubeKod);
                 err = "2.2";
@@ -939,6 +942,18 @@ namespace MelmeFen
             }
             catch (Exception ex)
             {
+                if (Srg != null)
+                {
+                    try
+                    {
+                        Srg.Kapat();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    Srg.Dispose();
+                    Srg = null;
+                }
                 Exception erf = ex;
                 // Toast has to run on the UI thread, so the report is posted there; this lets the
                 // method be called from any thread. Lists built before the failing step keep their
