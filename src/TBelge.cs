@@ -1978,7 +1978,9 @@ namespace MelmeFen
             {
                 tmpYeniKalem = (TBelgeDetay)tmpYeniKalemList[i2];
                 i = Ekle_BelgeKalem(tmpYeniKalem.StokKod, true, false);
-                tmpKalem = (TBelgeDetay)BelgeKalem[i2];
+                if (i == -1)
+                    i = Ekle_BelgeKalem(tmpYeniKalem.StokKod, false, false);
+                tmpKalem = (TBelgeDetay)BelgeKalem[i];
 
                 tmpKalem.Id = tmpYeniKalem.Id;
                 tmpKalem.Acklm = tmpYeniKalem.Acklm;
@@ -2168,6 +2170,8 @@ namespace MelmeFen
             if (tmpInx != -1)
             {
                 this.Sil_BelgeKalem(pInx);
+                if (tmpInx > pInx)
+                    tmpInx--;
             }
             return tmpInx;
         }
@@ -3454,13 +3458,16 @@ namespace MelmeFen
                 tmpSorgu.Dispose();
                 tmpSorgu = null;
                 err_step = err_step + "Belge kalemleri kaydediliyor." + Convert.ToChar(13) + Convert.ToChar(10);
-                Kaydet_BelgeKalemleri();
+                if (!Kaydet_BelgeKalemleri())
+                    throw new Exception("Belge kalemleri kaydedilemedi.");
 
                 err_step = err_step + "Belge depozito kalemleri kaydediliyor." + Convert.ToChar(13) + Convert.ToChar(10);
-                Kaydet_BelgeDepozitKalemleri();
+                if (!Kaydet_BelgeDepozitKalemleri())
+                    throw new Exception("Belge depozito kalemleri kaydedilemedi.");
 
                 err_step = err_step + "Belge kapak kalemleri kaydediliyor." + Convert.ToChar(13) + Convert.ToChar(10);
-                Kaydet_BelgeKapakKalemleri();
+                if (!Kaydet_BelgeKapakKalemleri())
+                    throw new Exception("Belge kapak kalemleri kaydedilemedi.");
 
                 err_step = err_step + "Hareket bilgileri oluşturuluyor." + Convert.ToChar(13) + Convert.ToChar(10);
                 Ols_Hareket();
@@ -3831,7 +3838,7 @@ namespace MelmeFen
                                 tmpAdim = "21";
                                 tmpYeniKalem.StokKod = tmpKalem.StokKod;
                                 tmpAdim = "22";
-                                tmpYeniKalem.Miktar = tmpKalem.Miktar;
+                                tmpYeniKalem.Miktar = tmpKalem.BazMiktar;
                                 tmpYeniKalem.Giden = 0;
                                 tmpYeniKalem.KoliAdet = 0;
                                 tmpAdim = "23";
@@ -4059,6 +4066,8 @@ namespace MelmeFen
             while(tmpSorgu.Kayit_Sonraki())
             {
                 tmpInx = this.Ekle_BelgeKalem(tmpSorgu.Kayit_Deger("StokKod").ToString(), true, false);
+                if (tmpInx == -1)
+                    continue;
                 tmpDetay = (TBelgeDetay)this.BelgeKalem[tmpInx];
                 tmpDetay.Miktar = Convert.ToDouble(tmpSorgu.Kayit_Deger("Miktar"));
                 tmpDetay.Birim = tmpDetay.Stok.Birim1;
@@ -4139,6 +4148,8 @@ namespace MelmeFen
             while (tmpSorgu.Kayit_Sonraki())
             {
                 tmpInx = this.Ekle_BelgeKalem(tmpSorgu.Kayit_Deger("StokKod").ToString(), true, false);
+                if (tmpInx == -1)
+                    continue;
                 tmpDetay = (TBelgeDetay)this.BelgeKalem[tmpInx];
                 tmpDetay.Miktar = Convert.ToDouble(tmpSorgu.Kayit_Deger("Miktar"));
                 tmpDetay.Birim = tmpDetay.Stok.Birim1;
