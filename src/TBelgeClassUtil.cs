@@ -142,7 +142,7 @@ namespace MelmeFen
         /// Same contract as the document lookup: exact names, with an empty string coded "S" for an
         /// unknown name or a null property. Any name that reads pCari needs it to be non-null.
         /// EMail, WebSite, SorumluSef and SorumluPers always return an empty string. BorcAdat and
-        /// AlacAdat always return 0, and IsAlici always returns true. None of these read pCari.
+        /// AlacAdat always return 0, and IsAlici and IsAktif always return true. None of these read pCari.
         /// </summary>
         public TBelgeClassValue Al_CariClassValue(string pAlan, TCari pCari)
         {
@@ -201,7 +201,7 @@ namespace MelmeFen
             else
             if (pAlan == "VadeGun"){ aDeger.Deger = pCari.VadeGun; aDeger.DegerTip = "I"; }
             else
-            if (pAlan == "IsAktif"){ aDeger.Deger = pCari.Fax2; aDeger.DegerTip = "B"; }
+            if (pAlan == "IsAktif"){ aDeger.Deger = true; aDeger.DegerTip = "B"; }
             else
             if (pAlan == "IsKdvMuaf"){ aDeger.Deger = pCari.IsKdvMuaf; aDeger.DegerTip = "B"; }
             else
