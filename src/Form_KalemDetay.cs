@@ -318,7 +318,7 @@ namespace MelmeFen {
 									// Condition limits are evaluated for p = 1 to 10. A result of
 									// "-" only marks a limit as exceeded. Any other non-empty text
 									// is collected as a warning, and that discount and its id are
-									// cleared. Only p = 1 to 9 have fields to clear.
+									// cleared.
 									for (int p = 1; p < 11; p++) {
 										string u = k.Hesapla_KosulSinir(p);
 										if (u == "-") {
@@ -352,6 +352,9 @@ namespace MelmeFen {
 											} else if (p == 9) {
 												k.Isk9 = 0;
 												k.Isk9Id = -1;
+											} else if (p == 10) {
+												k.Isk10 = 0;
+												k.Isk10Id = -1;
 											}
 										}
 									}

@@ -165,7 +165,7 @@ public string Hesapla_KosulSinir(int pIsk)
            KalemIsk=Al_KalemSinir(TKT,TKS_1,TKT_1,TKF_1,TKS_2,TKT_2,TKF_2,TKS_3,TKT_3,TKF_3,this.Belge.BTarih,this.BazMiktar,TK.KosulKod,TK.CariAlanTip,TK.StokAlanTip,TK.BelgeAlanTip,TK.IsCariAlan,TK.IsStokAlan,TK.IsBelgeAlan,TK.StokAlan,true);
            if (KalemIsk.Id != -999)
            {
-            // Current rate of slot k. For k above 8 no slot is read and IOran stays 0.
+            // Current rate of slot k. For k above 12 no slot is read and IOran stays 0.
             double IOran=0;
             if (k == 1) 
              IOran = Isk1;
@@ -183,6 +183,14 @@ public string Hesapla_KosulSinir(int pIsk)
              IOran = Isk7;
             else if (k == 8) 
              IOran = Isk8;
+            else if (k == 9) 
+             IOran = Isk9;
+            else if (k == 10) 
+             IOran = Isk10;
+            else if (k == 11) 
+             IOran = Isk11;
+            else if (k == 12) 
+             IOran = Isk12;
             
             // Example: Isk2 of 15 against a limit Oran of 10 appends the message for İsk.2 and
             // stops scanning conditions for this type entry.
@@ -247,11 +255,12 @@ private TKalemIskonto Al_KalemVade(string pKosulTipKod,string pCariAlan_S1,DateT
  // which sources were found in the IskId group being read.
  int CRec=0;int Cnt = 0;int DRec=0;int Dnt = 0;int SRec=0;int Snt = 0;
  int PrevId = -1;int CId;
+ TSorgu Srg = null;TSorgu Srg2 = null;
  
 
  try
  {
-  TSorgu Srg = new TSorgu(this.baglanti);
+  Srg = new TSorgu(this.baglanti);
   bool Ok = true;string vSql="";
 
   // Values are embedded as quoted literals, so every one passes through Sql_Metin to double its
@@ -322,7 +331,7 @@ private TKalemIskonto Al_KalemVade(string pKosulTipKod,string pCariAlan_S1,DateT
 
   if (Ok)
   {
-   TSorgu Srg2= new TSorgu(this.baglanti);
+   Srg2= new TSorgu(this.baglanti);
    // Reads the accepted entry's detail row by PrevId within the company. Only the first row
    // returned is used.
    Srg2.Sorgu_Ac("SELECT K.VadeGun,K.IskOran,K.VadeKod," + " K.PIskTip1, K.PIskTip2,K.PIskTip3,K.PIskTip4,K.PIskTip5,K.PIskTip6,K.PIskTip7," + " K.PIskTip8, K.PIskTip9,K.PIskTip10,K.PIskTip11,K.PIskTip12" +" FROM TblVade K" + " WHERE K.IskId = " + PrevId.ToString() + "" +"   AND K.SirketKod = '" + Sql_Metin(this.baglanti.SirketKod)+"'");
@@ -351,7 +360,7 @@ private TKalemIskonto Al_KalemVade(string pKosulTipKod,string pCariAlan_S1,DateT
    Srg2.Kapat();Srg2.Dispose();Srg2=null;
    }
   }
- catch (Exception e) {throw new Exception(e.Message);}	
+ catch (Exception e) {if (Srg != null) Srg.Dispose();if (Srg2 != null) Srg2.Dispose();throw new Exception(e.Message);}	
  
  return Deger;
 }
@@ -365,7 +374,7 @@ private TKalemIskonto Al_KalemVade(string pKosulTipKod,string pCariAlan_S1,DateT
 public void Hesapla_KosulVade()
 {
  TKalemIskonto KsVade = new TKalemIskonto();	
- int ik; int j;
+ int ik; int j; string vKod="";
 
  if (this.IsIsk)
   return;
@@ -497,9 +506,9 @@ public void Hesapla_KosulVade()
       	if (!tx.IsGenel)
         {
          // Example: types [G general, A, B] with VadeKod B give i_Isk 2, so Isk2 gets Tutar and
-         // Isk2Id gets the entry Id. Every non-general entry counts here, repeated codes included,
-         // and a position above 12 sets nothing.
-         i_Isk+=1;
+         // Isk2Id gets the entry Id. Consecutive entries with the same code count once, and a
+         // position above 12 sets nothing.
+         if (tx.Kod != vKod) {vKod=tx.Kod;i_Isk+=1;}
         if (tx.Kod == KsVade.KosulTipKod)
         {
         switch (i_Isk) 
@@ -614,7 +623,7 @@ public void Hesapla_KosulVade()
   	   { tx = ((TKosulTip)(this.baglanti.KosulTipList[j]));
       	if (!tx.IsGenel)
         {
-         i_Isk+=1;
+         if (tx.Kod != vKod) {vKod=tx.Kod;i_Isk+=1;}
         if (tx.Kod == KsVade.KosulTipKod)
         {
         switch (i_Isk) 
