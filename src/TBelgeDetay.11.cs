@@ -10,8 +10,14 @@ namespace MelmeFen
         {
             bool sonuc = false;
             TSorgu Sorgu = new TSorgu(baglanti);
-            Sorgu.Sorgu_Calistir("DELETE FROM OUTBELGEDETAY WHERE Id = " + pId.ToString());
-            Sorgu.Dispose();
+            try
+            {
+                Sorgu.Sorgu_Calistir("DELETE FROM OUTBELGEDETAY WHERE Id = " + pId.ToString());
+            }
+            finally
+            {
+                Sorgu.Dispose();
+            }
             Sorgu = null;
             sonuc = true;
             return sonuc;
