@@ -261,6 +261,8 @@ namespace MelmeFen
             OranSinir.IskAlt = -1;
             OranSinir.IskUst = -1;
             TSorgu psorgu = new TSorgu(baglanti);
+            try
+            {
             // Level 1 is the exact match: STip 'S' holds the item code and CTip 'C' holds this
             // document's customer code.
             psorgu.Sorgu_Ac("SELECT AltSinir,UstSinir " +
@@ -384,11 +386,15 @@ namespace MelmeFen
                     OranSinir.FiyatUst = Convert.ToDouble(psorgu.Kayit_Deger("UstSinir"));
                 }
             }
-            // The same psorgu is reopened with Sorgu_Ac for each level and closed only once, here,
-            // after the last level that ran.
-            psorgu.Kapat();
-            psorgu.Dispose();
-            psorgu = null;
+            }
+            finally
+            {
+                // The same psorgu is reopened with Sorgu_Ac for each level and closed only once, here,
+                // after the last level that ran.
+                psorgu.Kapat();
+                psorgu.Dispose();
+                psorgu = null;
+            }
             // Returns true when either bound has moved off -1. For example, AltSinir 0 with
             // UstSinir 100 gives true because 0 > -1. A final row with AltSinir -1 and UstSinir 50
             // also gives true.
