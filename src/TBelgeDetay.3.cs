@@ -36,6 +36,7 @@ namespace MelmeFen
 			if (Belge.FisBelgeTur == TFisBelgeTur.btSatis)
 			{
 				TGenelFuncs gen = new TGenelFuncs();
+				TSorgu sq = null;
 				// Any exception from the queries or conversions lands in the catch. The catch
 				// reports it, and the method then returns whatever result holds at that moment.
 				try
@@ -136,8 +137,9 @@ namespace MelmeFen
 					iskT = A1 + A2 + A3 + A4 + A5 + A6 + A7 + A8 + A9 + A10 + A11 + A12;
 
 					// One query object serves every lookup in turn. Each Sorgu_Ac opens the next
-					// query on it, and it is closed and disposed only after the last one.
-					TSorgu sq = new TSorgu(baglanti);
+					// query on it, and it is closed and disposed after the last one, or in the
+					// catch when a lookup fails.
+					sq = new TSorgu(baglanti);
 					TOranSinir aSinir = new TOranSinir();
 					// -1 marks a limit that was not found. The fallback chain tests IskAlt or
 					// FiyatAlt against -1 to decide whether to search the next level, and the
@@ -698,6 +700,12 @@ namespace MelmeFen
 					// The error message names this method and is shown on the connection's
 					// activity. result is left as it was.
 					TGenelFuncs.Goster_HataMsg(ex.Message, "Kontrol_OranSinir", baglanti);
+					if (sq != null)
+					{
+						sq.Kapat();
+						sq.Dispose();
+						sq = null;
+					}
 				}
 			}
 			// Returns true when the document is not a sale, no limit applies, or every value is
