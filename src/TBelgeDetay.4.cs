@@ -86,15 +86,14 @@ namespace MelmeFen
                     if (Isk3 != 0) pIskTutar3 = (100 - (pIskTutar1 + pIskTutar2)) * Isk3 / 100;
                     if (Isk4 != 0) pIskTutar4 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3)) * Isk4 / 100;
                     if (Isk5 != 0) pIskTutar5 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4)) * Isk5 / 100;
-                    // From here on, the remaining base is built from the sums exactly as written
-                    // in each line, and a discount whose rate is zero adds nothing.
-                    if (Isk6 != 0) pIskTutar6 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5)) * Isk6 / 100;
-                    if (Isk7 != 0) pIskTutar7 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5 + pIskTutar6)) * Isk7 / 100;
-                    if (Isk8 != 0) pIskTutar8 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7)) * Isk8 / 100;
-                    if (Isk9 != 0) pIskTutar9 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8)) * Isk9 / 100;
-                    if (Isk10 != 0) pIskTutar10 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8 + pIskTutar9)) * Isk10 / 100;
-                    if (Isk11 != 0) pIskTutar11 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8 + pIskTutar9 + pIskTutar10)) * Isk11 / 100;
-                    if (Isk12 != 0) pIskTutar12 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8 + pIskTutar9 + pIskTutar10 + pIskTutar11)) * Isk12 / 100;
+                    // The same holds from here on; a discount whose rate is zero adds nothing.
+                    if (Isk6 != 0) pIskTutar6 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5)) * Isk6 / 100;
+                    if (Isk7 != 0) pIskTutar7 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5 + pIskTutar6)) * Isk7 / 100;
+                    if (Isk8 != 0) pIskTutar8 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7)) * Isk8 / 100;
+                    if (Isk9 != 0) pIskTutar9 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8)) * Isk9 / 100;
+                    if (Isk10 != 0) pIskTutar10 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8 + pIskTutar9)) * Isk10 / 100;
+                    if (Isk11 != 0) pIskTutar11 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8 + pIskTutar9 + pIskTutar10)) * Isk11 / 100;
+                    if (Isk12 != 0) pIskTutar12 = (100 - (pIskTutar1 + pIskTutar2 + pIskTutar3 + pIskTutar4 + pIskTutar5 + pIskTutar6 + pIskTutar7 + pIskTutar8 + pIskTutar9 + pIskTutar10 + pIskTutar11)) * Isk12 / 100;
 
                     // Example: Isk1 10, Isk2 5 and Isk3 20 give 10 + 4.5 + 17.1 = 31.6, which is
                     // compared against the bounds below when pIsk is -1.
@@ -649,11 +648,11 @@ namespace MelmeFen
             {
                 // A net-based discount cascades. In the example, Isk1 10 on 100 gives 10 and
                 // leaves 90, and then Isk2 5 on 90 gives 4.5. If Isk2 is not net-based, it is
-                // taken from Miktar * (Fiyat + IlaveTutar), which is 100, giving 5.
+                // taken from Miktar * (Tutar + IlaveTutar), which is 100, giving 5.
                 if (((TKosulTip)baglanti.KosulTipList[i]).IsNetHesap)
                     iskTut = ttlk3;
                 else
-                    iskTut = TGenelFuncs.Yuvarla(Miktar * (Fiyat + IlaveTutar), baglanti.Parametre.Tutar_Ondalik);
+                    iskTut = TGenelFuncs.Yuvarla(Miktar * (Tutar + IlaveTutar), baglanti.Parametre.Tutar_Ondalik);
 
                 // Discount amounts are kept at eight decimals, while the running remainder is
                 // rounded to the parameter's amount precision.

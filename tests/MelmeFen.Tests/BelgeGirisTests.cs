@@ -273,6 +273,18 @@ namespace MelmeFen.Tests
 		}
 
 		[Fact]
+		public void ButceKeypad_KdvDahilIskontoKdvDahilFiyattanAlinir()
+		{
+			Basla("BUTCEBLG", () => { for (int i = 1; i <= 8; i++) Satir("TblKosulTip", "SirketKod", "01", "Kod", "ISK" + i, "Sira", i); });
+			Belge(0);
+			D("tick chkKdv");
+			Liste();
+			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok" })
+				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+			Has("sipa_isk TextView \"5.00\"", Satir(D("click Sip_Kalem_Btn_AraT"), 0));
+		}
+
+		[Fact]
 		public void HizliSiparis_MinKontrolu_BedelliVeBedelsizMiktar()
 		{
 			Basla("BICOZEL", () => Sql("UPDATE TblStok SET AlKdv = 12.5, SatKdv = 2, IadeKdv = 20 WHERE StokKod = 'S1'", "UPDATE TblStok SET AlKdv = 7, SatKdv = 0, IadeKdv = 0 WHERE StokKod = 'S2'"));
