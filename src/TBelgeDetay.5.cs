@@ -219,11 +219,12 @@ namespace MelmeFen {
                 xStok.Dispose(); xStok = null;
 
             } else {
+                TSorgu xSorgu = null;
                 try {
 
                     // One query object serves every lookup below. It is closed after each query
                     // and disposed before the final VAT stripping.
-                    TSorgu xSorgu = new TSorgu(baglanti);
+                    xSorgu = new TSorgu(baglanti);
 
                     //TEST Cari
                     if (pTesCariKod != "") {
@@ -749,6 +750,7 @@ namespace MelmeFen {
 
                 } catch (Exception ex) {
 
+                    if (xSorgu != null) xSorgu.Dispose();
                     // Callers get a plain Exception that carries only the message. The original
                     // exception type and stack trace are not kept.
                     throw new Exception(ex.Message);
