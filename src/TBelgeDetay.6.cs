@@ -245,6 +245,7 @@ namespace MelmeFen
                                     // for whichever of Birim1 to Birim3 the line uses; a line in
                                     // Birim2 with Miktar 2, Payda2 12 and Pay2 1 gives 2*12/1 =
                                     // 24.
+                                    dBirimMiktar = ((TBelgeDetay)Belge.BelgeKalem[i]).Miktar;
                                     if (((TBelgeDetay)Belge.BelgeKalem[i]).Birim == ((TBelgeDetay)Belge.BelgeKalem[i]).Stok.Birim1)
                                     {
                                         dBirimMiktar = ((TBelgeDetay)Belge.BelgeKalem[i]).Miktar * ((TBelgeDetay)Belge.BelgeKalem[i]).Stok.Payda1 / ((TBelgeDetay)Belge.BelgeKalem[i]).Stok.Pay1;
@@ -437,9 +438,10 @@ namespace MelmeFen
             int bId = -1;
 
             System.Collections.ArrayList bIds;
+            TSorgu Sorgu = null;
             try
             {
-                TSorgu Sorgu = new TSorgu(baglanti);
+                Sorgu = new TSorgu(baglanti);
 
                 string sSQL = "";
 
@@ -875,6 +877,7 @@ namespace MelmeFen
             {
                 // Any failure, whether from the query or from a Convert call, is rethrown as a
                 // plain Exception carrying only the original message.
+                if (Sorgu != null) Sorgu.Dispose();
                 throw new Exception(ex.Message);
             }
 
