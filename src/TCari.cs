@@ -431,9 +431,10 @@ namespace MelmeFen
         {
             double vBakiye = 0;
 
+            TSorgu vSorgu = null;
             try
             {
-                TSorgu vSorgu = new TSorgu(baglanti);
+                vSorgu = new TSorgu(baglanti);
                 double vToplamTahsilat = 0;
                 double vToplamFaturalanan = 0;
                 double vToplamSevkiyat = 0;
@@ -489,6 +490,7 @@ namespace MelmeFen
             }
             catch (Exception)
             {
+                if (vSorgu != null) vSorgu.Dispose();
                 vBakiye = (this.BBakiye - this.ABakiye);
             }
 
@@ -537,6 +539,8 @@ namespace MelmeFen
         {
             Boolean vSonuc = false;
             TSorgu vSorgu = new TSorgu(baglanti);
+            try
+            {
             vSorgu.Sorgu_Ac("SELECT * FROM TblCari " +
                             " WHERE SirketKod = '" + Temizle(baglanti.SirketKod) + "' " +
                             "  AND CariKod = '" + Temizle(pCariKod) + "'");
@@ -570,9 +574,13 @@ namespace MelmeFen
                     }
                 }
             }
-            vSorgu.Kapat();
-            vSorgu.Dispose();
-            vSorgu = null;
+            }
+            finally
+            {
+                vSorgu.Kapat();
+                vSorgu.Dispose();
+                vSorgu = null;
+            }
 
             return vSonuc;
         }
@@ -606,10 +614,16 @@ namespace MelmeFen
         "?,?,?,?,?,?,?,?,?,?,?,?," +
         "?,?,?,?,?,?,?,?,?,?,?,?)");
 
-            Ekle_Parametre(vSorgu);
-            vSorgu.Sp_Calistir();
-            vSorgu.Dispose();
-            vSorgu = null;
+            try
+            {
+                Ekle_Parametre(vSorgu);
+                vSorgu.Sp_Calistir();
+            }
+            finally
+            {
+                vSorgu.Dispose();
+                vSorgu = null;
+            }
 
             vSonuc = true;
 
