@@ -343,6 +343,7 @@ namespace MelmeFen
                 myConn.Conn_Kapat();
                 myConn.Dispose();
                 myConn = null;
+                createdDB = true;
                 return createdDB;
             }
             catch (Exception ex)
