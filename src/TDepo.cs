@@ -38,10 +38,11 @@ namespace MelmeFen
         {
 
             bool sonuc = false;
+            TSorgu Sorgu = null;
 
             try
             {
-                TSorgu Sorgu = new TSorgu(baglanti);
+                Sorgu = new TSorgu(baglanti);
                 // The placeholders are positional, so the parameters below are added in the same
                 // order as the columns listed here.
                 Sorgu.Sp_Hazirla("INSERT INTO TblAracDepo(SirketKod,SubeKod,StokKod,AracMiktar,Giden,Miktar2)VALUES(?,?,?,?,?,?)");
@@ -62,6 +63,8 @@ namespace MelmeFen
             {
                 // Callers receive a plain Exception that carries only the original message, and
                 // false is never returned because a failure throws instead.
+                if (Sorgu != null)
+                    Sorgu.Dispose();
                 throw new Exception(ex.Message);
             }
             GC.Collect();
