@@ -67,10 +67,10 @@ namespace MelmeFen
         public static string Al_PlasFisNo(string pPlasKod)
         {
             string tmpStr = "";
-            // This builds the plasiyer code followed by a timestamp. "hh" is the 12-hour clock
-            // with no AM/PM marker, so 09:00 and 21:00 on the same day give the same digits. Two
+            // This builds the plasiyer code followed by a timestamp. "HH" is the 24-hour clock,
+            // so 09:00 and 21:00 on the same day give different digits. Two
             // calls within one second also return the same number.
-            tmpStr = pPlasKod + string.Format("{0:ddMMyyhhmmss}", System.DateTime.Now);
+            tmpStr = pPlasKod + string.Format("{0:ddMMyyHHmmss}", System.DateTime.Now);
             return tmpStr;
         }
         public static void PlayBarErrorSound()
@@ -804,6 +804,9 @@ namespace MelmeFen
                 }
             }
 
+            tmpStok.Dispose();
+            tmpStok = null;
+
             if (tmpVarmi == true)
             {
                 for (int x = 0; x < pBaglanti.alokasyonList.Count; x++)
@@ -934,11 +937,13 @@ namespace MelmeFen
             ArrayList tmpDepoList = new ArrayList();
             if (pBaglanti.Parametre.EkParam.IndexOf(pBaglanti.Parametre._PRM_ARACDEPOSUZ) == -1)
             {
+                TSorgu tmpQry = null;
+                TSorgu tmpQryOut = null;
                 try
                 {
                     TDepo tDepo;
-                    TSorgu tmpQry = new TSorgu(pBaglanti);
-                    TSorgu tmpQryOut = new TSorgu(pBaglanti);
+                    tmpQry = new TSorgu(pBaglanti);
+                    tmpQryOut = new TSorgu(pBaglanti);
 
                     tmpQry.Sorgu_Ac("SELECT * FROM TblAracDepo " +
                                      " WHERE SirketKod = '" + SqlDeger(pBaglanti.SirketKod) + "'" +
@@ -1142,6 +1147,10 @@ namespace MelmeFen
                 }
                 catch (System.Exception ex)
                 {
+                    if (tmpQryOut != null) { tmpQryOut.Dispose(); }
+                    tmpQryOut = null;
+                    if (tmpQry != null) { tmpQry.Dispose(); }
+                    tmpQry = null;
                     Goster_HataMsg(ex.Message, "Al_DepoListe()", pBaglanti);
                 }
             }
