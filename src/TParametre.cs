@@ -240,8 +240,8 @@ namespace MelmeFen
                 //Dosyayı okuyoruz
                 StreamReader reader = System.IO.File.OpenText(filePath);
 
-                // Default for when the line is absent. Only an empty line is replaced by "E"
-                // later; a missing line makes ReadLine return null.
+                // Default for when the line is absent. An empty or missing line is replaced by
+                // "E" later.
                 StartMenuGizle = "E";
 
                 WEBSERVIS_Local_Url = reader.ReadLine();
@@ -285,7 +285,7 @@ namespace MelmeFen
                 try
                 {
                     StartMenuGizle = reader.ReadLine();
-                    if (StartMenuGizle == "")
+                    if (string.IsNullOrEmpty(StartMenuGizle))
                         StartMenuGizle = "E";
                 }
                 catch{ }
@@ -328,6 +328,7 @@ namespace MelmeFen
         /// </summary>
         public bool Vt_ParametreAl()
         {
+            TSorgu SQLQuery = null;
             try
             {
                 // These three menu options stay enabled when TblParam has no row for the branch,
@@ -342,7 +343,7 @@ namespace MelmeFen
                     // prepared.
                     baglanti.SqlConn.Close();
                     //Parametreleri okuyoruz
-                    TSorgu SQLQuery = new TSorgu(baglanti);
+                    SQLQuery = new TSorgu(baglanti);
 
                     SQLQuery.Sp_Hazirla("SELECT * FROM TblParam " +
                                         " WHERE SirketKod = @SirketKod" +
@@ -451,6 +452,12 @@ namespace MelmeFen
 
             catch (Exception ex)
             {
+                if (SQLQuery != null)
+                {
+                    try { SQLQuery.Kapat(); } catch { }
+                    try { SQLQuery.Dispose(); } catch { }
+                    SQLQuery = null;
+                }
                 TGenelFuncs.Goster_HataMsg(ex.Message, "vtParametre Al", baglanti);
                 return false;
             }
