@@ -115,8 +115,15 @@ namespace MelmeFen
                 //Eğer connection nesnesi kapatılmışsa açılıyor
                 sqlConn.Open();
             }
+            if (sqlReader != null)
+            {
+                sqlReader.Close();
+                sqlReader.Dispose();
+            }
+            sqlReader = null;
             if (sqlComm == null)
                 sqlComm = sqlConn.CreateCommand();
+            sqlComm.Parameters.Clear();
 
             sqlComm.CommandType = System.Data.CommandType.Text;
 
@@ -198,6 +205,11 @@ namespace MelmeFen
         {
             // Reads with whatever parameters were added since Sp_Hazirla; the rows are stepped
             // through with Kayit_Sonraki.
+            if (sqlReader != null)
+            {
+                sqlReader.Close();
+                sqlReader.Dispose();
+            }
             sqlReader = sqlComm.ExecuteReader();
             return sqlReader;
         }
