@@ -23,9 +23,10 @@ namespace MelmeFen
                        DateTime pBasTarih, DateTime pBitTarih)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
 
                 // Eklenen Ziyaret Bilgisi
                 pBaglanti.TransactionBaslat();
@@ -115,6 +116,8 @@ namespace MelmeFen
                    pBaglanti.TransactionBitir();
                 }
                 catch { }
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "Ekle_Ziyaret", pBaglanti);
             }
 
@@ -130,9 +133,10 @@ namespace MelmeFen
                         DateTime pTarih, string pBosGecKod)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
 
 
                 pBaglanti.TransactionBaslat();
@@ -182,11 +186,11 @@ namespace MelmeFen
                     sp.Sp_Parametre_Ekle("@FaalId", DbType.String, 50, pBaglanti.ZiyaretId);
 
                     sp.Sp_Calistir();
-                    // The query object is disposed only inside the branch, so an empty code skips
-                    // this dispose.
-                    sp.Dispose();
-                    sp = null;
                 }
+
+                // The query object is disposed after the branch, so an empty code releases it too.
+                sp.Dispose();
+                sp = null;
 
                 pBaglanti.CommitTransaction();
                 pBaglanti.isZiyaret = true;
@@ -199,6 +203,8 @@ namespace MelmeFen
                     pBaglanti.TransactionBitir();
                 }
                 catch { }
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "Ekle_Ziyaret", pBaglanti);
             }
 
@@ -212,9 +218,10 @@ namespace MelmeFen
         public static Boolean Ekle_NotAl(TBaglanti pBaglanti, string pCariKod, DateTime pTarih, string pNot)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
 
                 // Eklenen Ziyaret Bilgisi
                 pBaglanti.TransactionBaslat();
@@ -261,6 +268,8 @@ namespace MelmeFen
                     pBaglanti.TransactionBitir();
                 }
                 catch { }
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "Ekle_Ziyaret", pBaglanti);
             }
 
@@ -274,9 +283,10 @@ namespace MelmeFen
         public static Boolean Ekle_Planlanan(TBaglanti pBaglanti, string pCariKod, DateTime pTarih)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
                 if (pCariKod != "")
                 {
                     sp.Sp_Hazirla("INSERT INTO OutZiyaret" +
@@ -317,6 +327,8 @@ namespace MelmeFen
             }
             catch (Exception hata)
             {
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "Ekle_Planlanan", pBaglanti);
             }
 
@@ -330,9 +342,10 @@ namespace MelmeFen
         public static Boolean Kayit_CariAracKM(TBaglanti pBaglanti, string pCariKod, DateTime pTarih, int pAracKm)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
 
                 // Eklenen Ziyaret Bilgisi
                 pBaglanti.TransactionBaslat();
@@ -378,6 +391,8 @@ namespace MelmeFen
                     pBaglanti.TransactionBitir();
                 }
                 catch { }
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "Ekle_ZiyaretKM", pBaglanti);
             }
 
@@ -391,9 +406,10 @@ namespace MelmeFen
         public static Boolean Kayit_CariVN(TBaglanti pBaglanti, string pCariKod, DateTime pTarih, string pVn)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
 
                 pBaglanti.TransactionBaslat();
                 sp.Sp_Hazirla("DELETE FROM OutZiyaret WHERE CariKod = ? AND Tip = 'W' ");
@@ -442,6 +458,8 @@ namespace MelmeFen
                     pBaglanti.TransactionBitir();
                 }
                 catch { }
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "Ekle_ZiyaretKM", pBaglanti);
             }
 
@@ -455,9 +473,10 @@ namespace MelmeFen
         public static Boolean IsPlanlananOk(TBaglanti pBaglanti, DateTime pDate)
         {
             bool result = false;
+            TSorgu sp = null;
             try
             {
-                TSorgu sp = new TSorgu(pBaglanti);
+                sp = new TSorgu(pBaglanti);
 
                 sp.Sorgu_Ac("SELECT COUNT(*) AS LN FROM OutZiyaret " +
                      " WHERE Acklm = '" + String.Format("{0:ddMMyy}", pDate) + "' " +
@@ -488,6 +507,8 @@ namespace MelmeFen
             }
             catch (Exception hata)
             {
+                if (sp != null)
+                    sp.Dispose();
                 TGenelFuncs.Goster_HataMsg(hata.Message, "IsPlanlananOK", pBaglanti);
             }
 
