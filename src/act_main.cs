@@ -22,7 +22,7 @@ namespace MelmeFen
     /// restart, so the startup work is not repeated.
     /// </summary>
     [Activity(Label = "Dalbera.Net Plus", Icon = "@drawable/dtk", MainLauncher = true, Theme = "@style/Theme.Splash", NoHistory = false, 
-        ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard, 
+        ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard, 
         WindowSoftInputMode = SoftInput.AdjustPan)]
     public class act_main : Activity
     {

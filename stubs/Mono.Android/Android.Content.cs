@@ -106,6 +106,7 @@ namespace Android.Content.PM
 		Keyboard = 16,
 		KeyboardHidden = 32,
 		Orientation = 128,
+		ScreenSize = 1024,
 	}
 
 	[Flags]
