@@ -6,8 +6,8 @@ using System.IO.Compression;
 namespace MelmeFen
 {
     /// <summary>
-    /// Gzip helpers that swallow every exception, so a failed call leaves no sign except a missing
-    /// or partial output file.
+    /// Gzip helpers that pass every exception on to the caller; a failed call may still leave a
+    /// missing or partial output file.
     /// </summary>
     public class compression
     {
@@ -57,6 +57,7 @@ namespace MelmeFen
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -97,6 +98,7 @@ namespace MelmeFen
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
