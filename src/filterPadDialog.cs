@@ -194,6 +194,7 @@ namespace MelmeFen
                 ProgressDialog progressDialog = ProgressDialog.Show(ac.appActivity, "Yükleniyor...", "Veriler hazırlanıyor. Lütfen bekleyin...", false, false);
                 new System.Threading.Thread(new System.Threading.ThreadStart(delegate
                 {
+                    TSorgu qusb = null;
                     try
                     {
                         // A fresh list is built instead of clearing the old one, because adpgrup2
@@ -208,7 +209,7 @@ namespace MelmeFen
                         lstGrup2.Add(dse);
                         GC.Collect(0);
 
-                        TSorgu qusb = new TSorgu(baglanti);
+                        qusb = new TSorgu(baglanti);
                         qusb.Sorgu_Ac("SELECT Kod2, IKod2 FROM TblStGrup "
                         + " WHERE Kod1 = '" + sqlDeger(lstGrup1[Convert.ToInt32(cbnGrup1.SelectedItemId)].Kod) + "'"
                         + "   AND Kod2 <> ''"
@@ -250,6 +251,7 @@ namespace MelmeFen
                     catch (Exception exf)
                     {
                         if (progressDialog != null) { progressDialog.Dismiss(); progressDialog.Dispose(); progressDialog = null; }
+                        if (qusb != null) { try { qusb.Kapat(); qusb.Dispose(); } catch { } qusb = null; }
 
                         baglanti.activity.RunOnUiThread(() =>
                         {
@@ -323,6 +325,7 @@ namespace MelmeFen
                         // for example "G4:3:<message>" means the failure came while building or
                         // opening the level 4 query.
                         string err = "1";
+                        TSorgu qryg = null;
                         try
                         {
                             i = 1;
@@ -344,7 +347,7 @@ namespace MelmeFen
                             if (baglanti.Parametre.EkParam.IndexOf(baglanti.Parametre._PRM_BUTCEBLG) == -1)
                             {
                                 err = "3";
-                                TSorgu qryg = new TSorgu(baglanti);
+                                qryg = new TSorgu(baglanti);
                                 qryg.Sorgu_Ac("SELECT Kod4, IKod4 FROM TblStGrup "
                                 + " WHERE Kod1 = '" + sqlDeger(lstGrup1[Convert.ToInt32(cbnGrup1.SelectedItemId)].Kod) + "'"
                                 + "   AND Kod2 = '" + sqlDeger(kodx) + "'"
@@ -391,6 +394,7 @@ namespace MelmeFen
                         }
                         catch (Exception exf)
                         {
+                            if (qryg != null) { try { qryg.Kapat(); qryg.Dispose(); } catch { } qryg = null; }
                             baglanti.activity.RunOnUiThread(() =>
                             {
                                 baglanti.activity.OnContentChanged();
@@ -413,10 +417,10 @@ namespace MelmeFen
                             try
                             {
                                 i = 1;
-                                // This list is cleared in place and not replaced, so the adapter
-                                // from the previous pick still points at the same list while it is
-                                // being refilled.
-                                lstGrup5.Clear();
+                                // A fresh list is built instead of clearing the old one, because the
+                                // adapter from the previous pick still wraps the old list until it
+                                // is replaced on the UI thread.
+                                lstGrup5 = new List<DataShortItem>();
                                 DataShortItem dse = new DataShortItem();
                                 dse.Id = -1;
                                 dse.Kod = "";
@@ -472,6 +476,7 @@ namespace MelmeFen
                             catch (Exception exf)
                             {
                                 if (progressDialog != null) { progressDialog.Dismiss(); progressDialog.Dispose(); progressDialog = null; }
+                                if (qry != null) { try { qry.Kapat(); qry.Dispose(); } catch { } qry = null; }
                                 baglanti.activity.RunOnUiThread(() =>
                                 {
                                     baglanti.activity.OnContentChanged();
