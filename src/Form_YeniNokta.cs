@@ -743,10 +743,11 @@ namespace MelmeFen
                     {
                         TSorgu tmpr3 = new TSorgu(_ac.baglanti);
 
-                        // Old locations are removed by customer code alone, across all companies,
-                        // so only one row per customer remains.
-                        tmpr3.Sp_Hazirla("DELETE FROM OutGPS WHERE CariKod = ?");
+                        // The customer's old location in this company is removed, so only one row
+                        // per customer and company remains.
+                        tmpr3.Sp_Hazirla("DELETE FROM OutGPS WHERE CariKod = ? AND SirketKod = ?");
                         tmpr3.Sp_Parametre_Ekle("@CariKod", DbType.String, 15, carikod);
+                        tmpr3.Sp_Parametre_Ekle("@SirketKod", DbType.String, 15, _ac.baglanti.SirketKod);
                         tmpr3.Sp_Calistir();
                         tmpr3.Sp_Parametre_Temizle();
 

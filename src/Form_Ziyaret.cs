@@ -282,10 +282,11 @@ namespace MelmeFen
                         {
                             onceki = "6";
                             TSorgu sq = new TSorgu(_ac.baglanti);
-                            // The old row is deleted first so each customer keeps only one saved
-                            // position in OutGPS.
-                            sq.Sp_Hazirla("DELETE FROM OutGPS WHERE CariKod = ?");
+                            // The old row of this company is deleted first so each customer keeps only one
+                            // saved position per company in OutGPS.
+                            sq.Sp_Hazirla("DELETE FROM OutGPS WHERE CariKod = ? AND SirketKod = ?");
                             sq.Sp_Parametre_Ekle("@CariKod", System.Data.DbType.String, 15, pCariKod);
+                            sq.Sp_Parametre_Ekle("@SirketKod", System.Data.DbType.String, 15, _ac.baglanti.SirketKod);
                             sq.Sp_Calistir();
                             sq.Sp_Parametre_Temizle();
                             sq.Sp_Hazirla("INSERT INTO OutGPS(SirketKod,CariKod,GLat,GLong)VALUES(?,?,?,?)");

@@ -605,9 +605,11 @@ namespace MelmeFen
                         //------
                         TSorgu srg = new TSorgu(_ac.baglanti);
 
-                        // Delete then insert keeps at most one GPS row per customer code. The
-                        // delete is not limited by company, unlike the insert.
-                        srg.Sorgu_Calistir("DELETE FROM OutGPS WHERE CariKod = '" + SqlMetin(this.carikod) + "'");
+                        // Delete then insert keeps at most one GPS row per customer and company. The
+                        // delete is limited to the current company, like the insert.
+                        srg.Sp_Hazirla("DELETE FROM OutGPS WHERE CariKod = '" + SqlMetin(this.carikod) + "' AND SirketKod = ?");
+                        srg.Sp_Parametre_Ekle("@SirketKod", System.Data.DbType.String, 15, _ac.baglanti.SirketKod);
+                        srg.Sp_Calistir();
                         // The coordinates are written through their default string form, so their
                         // text format depends on the device culture.
                         srg.Sorgu_Calistir("INSERT INTO OutGPS(SirketKod,CariKod,GLat,GLong)" + "VALUES('" + SqlMetin(_ac.baglanti.SirketKod) + "','" + SqlMetin(this.carikod) + "','" + location.Latitude + "','" + location.Longitude + "')");
