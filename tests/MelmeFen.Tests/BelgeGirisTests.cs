@@ -1,4 +1,4 @@
-// Orders, invoices and waybills (issue 11, items 1-5): the header, the item list, the line detail,
+// Orders, invoices and waybills: the header, the item list, the line detail,
 // the baskets with the free-goods condition choice, the budget keypad and the quick-order list,
 // each driven from the app's start through the host on data put into dnpceAndr.db3.
 using System;

@@ -1,4 +1,4 @@
-// Closing documents (issue 8, issue 11 items 6-7): totals, save, van stock, print, online send,
+// Closing documents: totals, save, van stock, print, online send,
 // reopen from the document list, load request. Each test starts from the host (the skipped
 // visit, Form_BosGec, is covered by MusteriZiyaretTests).
 using System;

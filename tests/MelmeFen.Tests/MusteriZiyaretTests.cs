@@ -1,4 +1,4 @@
-// Customers and visits (issue 10): the customer list, its row actions, customer info and its
+// Customers and visits: the customer list, its row actions, customer info and its
 // reports, updating a customer, new outlets, the visit screen and the delivery-customer lookup,
 // each driven from the app's start through the host on data put into dnpceAndr.db3.
 using System;
