@@ -290,7 +290,7 @@ namespace MelmeFen
                               " s.AlKdv,s.SatKdv,s.IadeKdv, s.SonFiyat_1,s.SonFiyat_2,s.SonFiyat_3,s.SonFiyat_4, D.Sira AS SJSira, " + tmpy +
                               " FROM TblSarjDetay D " +
                               " INNER JOIN TblStok s ON (S.StokKod = D.StokKod) " +
-                              " LEFT JOIN TblOneriSiparis O ON (O.CariKod = '" + tmpCariKod + "' AND O.StokKod = s.StokKod " +
+                              " LEFT JOIN TblOneriSiparis O ON (O.CariKod = '" + SqlStr(tmpCariKod) + "' AND O.StokKod = s.StokKod " +
                               " AND O.SirketKod = '" + baglanti.SirketKod + "' AND O.SubeKod = " + baglanti.SubeKod.ToString() +
                               " ) " +
                               " LEFT JOIN TblStokSira SR ON (SR.StokKod = s.StokKod " +
@@ -310,7 +310,7 @@ namespace MelmeFen
                               " s.BirimEtk_1, s.BirimEtk_2, s.BirimEtk_3, s.SatBirimEtk, s.Barkod_2, s.Barkod_3," + tmpy +
                               " FROM TblSarjDetay D " +
                               " INNER JOIN TblStok s ON (S.StokKod = D.StokKod) " +
-                              " LEFT JOIN TblOneriSiparis O ON (O.CariKod = '" + tmpCariKod + "' AND O.StokKod = s.StokKod " +
+                              " LEFT JOIN TblOneriSiparis O ON (O.CariKod = '" + SqlStr(tmpCariKod) + "' AND O.StokKod = s.StokKod " +
                               " AND O.SirketKod = '" + baglanti.SirketKod + "' AND O.SubeKod = " + baglanti.SubeKod.ToString() +
                               " ) " +
                               " WHERE s.SirketKod = '" + baglanti.SirketKod + "'" +
@@ -1217,7 +1217,7 @@ namespace MelmeFen
           " FROM TblButceBilgi " +
           " WHERE Ay = " + System.DateTime.Today.Month.ToString() +
           "   AND SirketKod = '" + baglanti.SirketKod + "'" +
-          "   AND CariKod = '" + belge.CariKod + "'");
+          "   AND CariKod = '" + SqlStr(belge.CariKod) + "'");
 
                 if (tmpSorgu.Kayit_Sonraki())
                 {
@@ -1673,7 +1673,7 @@ namespace MelmeFen
           "           FROM TblSepetKalem K WHERE K.SepetKod = U.SepetKod " +
           "           AND K.SirketKod = U.SirketKod " +
           "           AND K.Tip = 'M' " +
-          "           AND K.Kod = '" + belge.CariKod + "'" +
+          "           AND K.Kod = '" + SqlStr(belge.CariKod) + "'" +
           "        )" +
           "     ))" +
           "  ORDER BY U.SepetKod, U.Tanim ");
