@@ -120,7 +120,6 @@ namespace MelmeFen
                     {
                         try
                         {
-                            sorgu.Kapat();
                             sorgu.Dispose();
                         }
                         catch (Exception)

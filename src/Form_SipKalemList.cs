@@ -766,7 +766,6 @@ namespace MelmeFen
                     {
                         try
                         {
-                            tmpSorgu.Kapat();
                             tmpSorgu.Dispose();
                         }
                         catch

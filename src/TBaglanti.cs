@@ -946,12 +946,11 @@ namespace MelmeFen
                 {
                     try
                     {
-                        Srg.Kapat();
+                        Srg.Dispose();
                     }
                     catch (Exception)
                     {
                     }
-                    Srg.Dispose();
                     Srg = null;
                 }
                 Exception erf = ex;

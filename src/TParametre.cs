@@ -454,7 +454,6 @@ namespace MelmeFen
             {
                 if (SQLQuery != null)
                 {
-                    try { SQLQuery.Kapat(); } catch { }
                     try { SQLQuery.Dispose(); } catch { }
                     SQLQuery = null;
                 }
