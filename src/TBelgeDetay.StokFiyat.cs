@@ -258,11 +258,10 @@ namespace MelmeFen {
 
                                 if (baglanti.isFiyatMusOzel) {
                                     // With the _PRM_LISK parameter, a customer row matches on the
-                                    // exact pCariKod, on '*', on an empty code, or when its
-                                    // CariKod is a prefix of pCariOKod1S. For example, a row coded
-                                    // "12" matches pCariOKod1S "1234". This branch tests pCariKod,
-                                    // not pTesCariKod.
-                                    Str2 = Str2 + "            (F.Tip = 'M' AND (F.CariKod = '" + SqlStr(pCariKod) + "' OR F.CariKod = '*' OR F.CariKod='' OR F.CariKod = SUBSTRING('" + SqlStr(pCariOKod1S) + "',1,LEN(F.CariKod)) )   )";
+                                    // exact pTesCariKod, on '*', on an empty code, or when its
+                                    // CariKod is a prefix of the test customer's OKod10S. For
+                                    // example, a row coded "12" matches "1234".
+                                    Str2 = Str2 + "            (F.Tip = 'M' AND (F.CariKod = '" + SqlStr(pTesCariKod) + "' OR F.CariKod = '*' OR F.CariKod='' OR F.CariKod = SUBSTRING('" + SqlStr(xCariTes.OKod10S) + "',1,LEN(F.CariKod)) )   )";
                                 }
 
                             } else {
