@@ -115,7 +115,8 @@ namespace MelmeFen
 						Thread _tdb = new Thread(new ThreadStart(
 							delegate()
 							{
-								_dbYeni.Ols_Database(appActivity);
+								if (!_dbYeni.Ols_Database(appActivity))
+									return;
 								_dbYeni = null;
 
 								appActivity.RunOnUiThread(delegate()
@@ -148,18 +149,21 @@ namespace MelmeFen
 					TDatabase _dbYeni = new TDatabase();
 					_dbYeni.activity = appActivity;
 
-					// Here a failed build is swallowed, and the success toast and main form still
-					// follow.
+					// A failed build shows its error and stops here, without the success toast
+					// and the main form.
 					Thread _tdb = new Thread(new ThreadStart(
 						delegate()
 						{
 							try
 							{
-								_dbYeni.Ols_Database(appActivity);
+								if (!_dbYeni.Ols_Database(appActivity))
+									return;
 								_dbYeni = null;
 							}
-							catch
+							catch (Exception ex)
 							{
+								appActivity.RunOnUiThread(delegate() { Toast.MakeText(appActivity, ex.Message, ToastLength.Long).Show(); });
+								return;
 							}
 
 							appActivity.RunOnUiThread(delegate()

@@ -14,5 +14,21 @@ namespace MelmeFen.Tests
 			Assert.Contains("listView1 ListView (8 rows)", screen);
 			Assert.True(System.IO.File.Exists(DbPath));
 		}
+
+		[Fact]
+		public void FailedDatabaseBuildOpensNoMainMenu()
+		{
+			System.IO.Directory.CreateDirectory(DbPath);
+			try
+			{
+				string screen = Host.Start();
+				Assert.DoesNotContain("Db Oluştu.", Host.Toasts);
+				Assert.DoesNotContain("MainSayfasi", screen);
+			}
+			finally
+			{
+				System.IO.Directory.Delete(DbPath);
+			}
+		}
 	}
 }
