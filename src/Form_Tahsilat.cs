@@ -294,6 +294,7 @@ namespace MelmeFen
 						tTah.DovizKur = 1;
 						tTah.DovizTutar = tTah.Tutar * tTah.DovizKur;
 						tTah.Tip = "S";
+						tTah.Acklm = edtAcklm.Text;
 						tTah.KrediKartNo = edtSeri.Text; 
 						 if (tTah.Tutar != 0) {
 							if (pId==-1) {
@@ -392,6 +393,7 @@ namespace MelmeFen
 					vtarih = tTah.VTarih;
 					ttarih = tTah.TTarih;
 					edtTutar.Text=tTah.Tutar.ToString();  
+					edtAcklm.Text=tTah.Acklm;
 					edtSeri.Text=tTah.KrediKartNo;
 					
 					RadioButton rdmk = _ac.appActivity.FindViewById<RadioButton>(Resource.Id.rdTahSenet);

@@ -20,6 +20,7 @@ namespace MelmeFen
 		private TBelge fatura;
 		public TTahsilat tahsilat;
 		private int lastkaleminx = 0;
+		private int lastkapakinx = 0, lastverdepozitinx = 0, lastaldepozitinx = 0;
 		private double sayfatoplam = 0;
 		private int sayfano = 0;
 		private double nakliyeyekun = 0;
@@ -220,9 +221,9 @@ namespace MelmeFen
 			else if (pHiza == 2)
 			{
 				// Centre start uses integer division. For width 10 and "ABCD", bas is 3, and the
-				// text fills cells 3 to 6.
+				// text fills cells 3 to 6. A text wider than the field keeps its middle part.
 				int bas = Convert.ToInt32((pGenislik - pStr.Length) / 2);
-				ii = bas;
+				ii = Math.Max(bas, 0);
 				for (; ii < pGenislik; ii++)
 				{
 					if (ii - bas > pStr.Length - 1)
@@ -2664,20 +2665,20 @@ namespace MelmeFen
 									kdvs = null;
 									tmp = (String[])rowLines[ii];
 									break;
-								// Cover items (BelgeKapakKalem) have their own list. The index
-								// restarts at 0 the first time the section is reached and then
-								// carries across pages like the main items.
+								// Cover items (BelgeKapakKalem) have their own list and their own
+								// index, lastkapakinx, which carries across pages like the main
+								// items' index.
 								case 750: //kapak kalem bilgileri
 									if (isKapakFirst == true)
 									{
-										lastkaleminx = 0;
+										lastkapakinx = 0;
 										isKapakFirst = false;
 									}
 									lineCount = ii;
 									int lineCountIYISayfaKapak = 1;
-									for (cnt = lastkaleminx; cnt < fatura.BelgeKapakKalem.Count; cnt++)
+									for (cnt = lastkapakinx; cnt < fatura.BelgeKapakKalem.Count; cnt++)
 									{
-										lastkaleminx = cnt;
+										lastkapakinx = cnt;
 										if (isNakYekun == true && lineCountIYISayfaKapak > KalemCount)
 										{
 											break;
@@ -2749,14 +2750,14 @@ namespace MelmeFen
 								case 760: //depozito verilen kalem bilgileri
 									if (isVerDepozitFirst == true)
 									{
-										lastkaleminx = 0;
+										lastverdepozitinx = 0;
 										isVerDepozitFirst = false;
 									}
 									lineCount = ii;
 									int lineCountIYISayfaDepo = 1;
-									for (cnt = lastkaleminx; cnt < fatura.BelgeDepozitKalem.Count; cnt++)
+									for (cnt = lastverdepozitinx; cnt < fatura.BelgeDepozitKalem.Count; cnt++)
 									{
-										lastkaleminx = cnt;
+										lastverdepozitinx = cnt;
 										if (isNakYekun == true && lineCountIYISayfaDepo > KalemCount)
 										{
 											break;
@@ -2824,18 +2825,18 @@ namespace MelmeFen
 									}
 									break;
 								// Received deposits are the Gc 1 entries of the same list. They
-								// have their own first-time reset of lastkaleminx.
+								// have their own resume index, lastaldepozitinx.
 								case 780: //depozito alınan kalem bilgileri
 									if (isAlDepozitFirst == true)
 									{
-										lastkaleminx = 0;
+										lastaldepozitinx = 0;
 										isAlDepozitFirst = false;
 									}
 									lineCount = ii;
 									int lineCountIYISayfaAlDepo = 1;
-									for (cnt = lastkaleminx; cnt < fatura.BelgeDepozitKalem.Count; cnt++)
+									for (cnt = lastaldepozitinx; cnt < fatura.BelgeDepozitKalem.Count; cnt++)
 									{
-										lastkaleminx = cnt;
+										lastaldepozitinx = cnt;
 										if (isNakYekun == true && lineCountIYISayfaAlDepo > KalemCount)
 										{
 											break;

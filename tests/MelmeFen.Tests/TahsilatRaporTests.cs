@@ -104,13 +104,13 @@ namespace MelmeFen.Tests
 
 			Yap("row listvw 2", "click rdTahCek", "click edtTahVTarih", "date 2031-03-15", "type edtTahBanka Ziraat", "type edtTahSeri CK-1",
 				"spin cbnOdemeAS 1", "type edtTahTutar 300", "click btnKaydetTah");
-			Yap("row listvw 2", "click rdTahSenet", "click edtTahVTarih", "date 2031-04-20", "type edtTahSeri SN-9", "type edtTahTutar 400", "click btnKaydetTah");
+			Yap("row listvw 2", "click rdTahSenet", "click edtTahVTarih", "date 2031-04-20", "type edtTahSeri SN-9", "type edtTahAcklm senet", "type edtTahTutar 400", "click btnKaydetTah");
 
 			Assert.Equal(4L, Scalar("SELECT COUNT(*) FROM OutTahsilat WHERE CariKod = 'C001' AND IsGonder = 0"));
 			Assert.Equal(150.5, Deger("Tutar", "Tip = 'N' AND MakbuzNo = '1' AND Acklm = 'peşin'"));
 			Assert.Equal("4111222233334444", Deger("KrediKartNo", "Tip = 'K' AND Borclu = 'K3' AND Tutar = 200 AND MakbuzNo = '2'"));
 			Assert.Equal(new DateTime(2031, 3, 15), Deger("VTarih", "Tip = 'C' AND BankaAd = 'Ziraat' AND KrediKartNo = 'CK-1' AND IsCiro = 1 AND Borclu = 'Yılmaz Gıda Ltd.'"));
-			Assert.Equal(new DateTime(2031, 4, 20), Deger("VTarih", "Tip = 'S' AND KrediKartNo = 'SN-9' AND IsCiro = 0 AND Tutar = 400"));
+			Assert.Equal(new DateTime(2031, 4, 20), Deger("VTarih", "Tip = 'S' AND KrediKartNo = 'SN-9' AND IsCiro = 0 AND Tutar = 400 AND Acklm = 'senet'"));
 		}
 
 		[Fact]
@@ -198,18 +198,20 @@ namespace MelmeFen.Tests
 		}
 
 		/// <summary>A 30-column page: the sixteenth row ends at byte 510 of a 512-byte packet, and
-		/// its CR LF goes on into the next packet.</summary>
+		/// its CR LF goes on into the next packet. The title is centred in a field narrower than it.</summary>
 		[Fact]
 		public void SatirSonuPaketSinirindaBolunur()
 		{
 			Baslat();
-			Dizayn("SV", new object[] { 1, 20, 30, 0, 0, "" }, new object[] { 700, 1, 1, 20, 0, "SEVK İRSALİYESİ" });
+			Dizayn("SV", new object[] { 1, 20, 30, 0, 0, "" }, new object[] { 700, 1, 1, 10, 2, "SEVK İRSALİYESİ" });
 			Belge(2, "F-1", "F", "K", "ST01", 5);
 			HostDevices.PrinterName = "PRN1";
 			Host.Start();
 
 			Yap("row listView1 2", "dialog item 6");
-			Assert.Equal(20 * 32, File.ReadAllText(Yazici).TrimEnd('\0').Length);
+			string metin = File.ReadAllText(Yazici).TrimEnd('\0');
+			Assert.Equal(20 * 32, metin.Length);
+			Assert.StartsWith(" VK IRSALIY ", metin);
 		}
 
 		[Fact]
@@ -247,6 +249,29 @@ namespace MelmeFen.Tests
 			Assert.Equal(" ST01                   3      64.8     ", satirlar[3]);
 			Assert.Equal(" ST02                   2      43.2     ", satirlar[4]);
 			Assert.Equal("                             108.00     ", satirlar[7]);
+		}
+
+		/// <summary>Two items a page, carried forward, with a cover section after the items: the
+		/// second page goes on with the third item.</summary>
+		[Fact]
+		public void NakliYekunSayfasiKalemlerdenDevamEder()
+		{
+			Baslat();
+			Dizayn("SP", new object[] { 1, 6, 40, 0, 0, "" }, new object[] { 801, 2, 0, 0, 0, "" }, new object[] { 802, 0, 0, 0, 0, "BRUT" },
+				new object[] { 600, 2, 0, 0, 0, "" }, new object[] { 601, 1, 1, 5, 0, "" }, new object[] { 603, 1, 20, 5, 1, "" },
+				new object[] { 750, 5, 0, 0, 0, "" }, new object[] { 751, 1, 1, 5, 0, "" });
+			Belge(1, "S-1", "S", "A", "ST01", 3, "ST02", 2, "ST01", 1);
+			Satir("OutBelgeDetay", "SirketKod", "S1", "SubeKod", 1, "Id", 99, "BelgeId", 1, "CariKod", "C001", "StokKod", "ST02", "KalemTip", "K", "Miktar", 1,
+				"Birim", "KG", "Doviz", "TL", "BelgeTip", "S", "BelgeTur", "2", "BelgeCins", "N");
+			HostDevices.PrinterName = "PRN1";
+			Host.Start();
+
+			Yap("row listView1 1", "row listvw 0", "row blgl_lst 0", "click btnIleri", "click Sip_Kalem_Btn_Kapat");
+			Host.QuietMs = 1500;
+			Yap("click bt_btnsave");
+			string metin = File.ReadAllText(Yazici);
+			Assert.Equal(2, metin.Split(new[] { " ST01                   3" }, StringSplitOptions.None).Length);
+			Assert.Contains(" ST01                   1", metin);
 		}
 	}
 }
