@@ -314,10 +314,9 @@ namespace MelmeFen
 								try {
 								bool has = tmpQry.Kayit_Sonraki();
 								while (has){							
-									// Each row returned reopens the stock by the group's DKod, not
-									// by the row's own stock code. So every added row carries the
-									// same Kod and name.
-									tempStok.Kayit_Ac(((TOzelGrp)this.baglanti.memOzelGrp[i]).DKod);
+									// Each row returned opens its own stock, so every stock of the
+									// group is listed with its own Kod and name.
+									tempStok.Kayit_Ac(tmpQry.Kayit_Deger("StokKod").ToString());
 									string fbirim = "";
 									if (((TBedelsiz)pFatKalem.bdlList[id]).Birim == 0){
 										fbirim = tempStok.SatBirim;
@@ -331,7 +330,7 @@ namespace MelmeFen
 										fbirim = tempStok.Birim3;
 									}
 									DataListItem tmpListe = new DataListItem();
-									tmpListe.Kod = ((TOzelGrp)this.baglanti.memOzelGrp[i]).DKod;										
+									tmpListe.Kod = tempStok.StokKod;
 									tmpListe.Ad = tempStok.StokIsim;
 									tmpListe.AltCode = fbirim;
 									tmpListe.Ek5 = "X";

@@ -202,7 +202,7 @@ namespace MelmeFen {
 								}
 								stk.Dispose();
 								stk = null;
-								ztc = TGenelFuncs.IsAracDepoMiktarVar(pBelge, pfrmBelge.aracDepoList, pStokKod, Convert.ToDouble(edtMiktar.Text), pInx, stk_birim, _ac.baglanti);
+								ztc = TGenelFuncs.IsAracDepoMiktarVar(pBelge, pfrmBelge.aracDepoList, pStokKod, TGenelFuncs.TextToDouble(edtMiktar.Text), pInx, stk_birim, _ac.baglanti);
 							}
 							if (ztc) {
 								// A new line is added to the document only after the stock check
@@ -670,9 +670,15 @@ namespace MelmeFen {
 					k = null;
 				};
 
-				// Changing the unit reloads the price for that unit. This lookup always passes
-				// false for the return flag, unlike the initial lookup.
+				// Changing the unit reloads the price for that unit. The selection that the spinner
+				// reports once after the form is shown is skipped for an existing line, so its
+				// stored price and discounts stay.
+				bool ilkSecim = (pInx != -1);
 				cbnBirim.ItemSelected += (sender, args) => {
+					if (ilkSecim) {
+						ilkSecim = false;
+						return;
+					}
 					try {
 						TBelgeDetay k = new TBelgeDetay(_ac.baglanti);
 						k.StokKod = pStokKod;
@@ -689,7 +695,7 @@ namespace MelmeFen {
 						}
 						k.Belge = pBelge;
 						k.Miktar = TGenelFuncs.TextToDouble(edtMiktar.Text);
-						TStokFiyat sf = k.Al_StokFiyat(k.StokKod, k.Birim, _ac.baglanti.Doviz, k.Belge.CariKod, k.Belge.Cari.OKod10S, _ac.baglanti.Parametre.PlasKod, DateTime.Now, true, false, false, k.Belge.TesCariKod, pBelge.OKod2S);
+						TStokFiyat sf = k.Al_StokFiyat(k.StokKod, k.Birim, _ac.baglanti.Doviz, k.Belge.CariKod, k.Belge.Cari.OKod10S, _ac.baglanti.Parametre.PlasKod, DateTime.Now, true, (pBelge.FisBelgeCins == TFisBelgeCins.bcIade), false, k.Belge.TesCariKod, pBelge.OKod2S);
 						if (k.Belge.IsKdvDah) {
 							edtFiyat.Text = sf.KdvFiyat.ToString();
 						} else {

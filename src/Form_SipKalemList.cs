@@ -1174,7 +1174,6 @@ namespace MelmeFen
                         {
                             kalemToplam += ((TBelgeDetay)belge.BelgeKalem[i]).Isk8Tutar;
                         }
-                        kalemToplam += ((TBelgeDetay)belge.BelgeKalem[i]).Isk4Tutar;
                     }
 
                     ac.baglanti.activity.RunOnUiThread(() =>

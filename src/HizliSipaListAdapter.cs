@@ -321,8 +321,9 @@ namespace MelmeFen
                                     AktarKalem(_dataList[Convert.ToInt32(txtbox.Tag)], true);
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                TGenelFuncs.Goster_HataMsg(ex.Message, "", ac.baglanti);
                             }
                         }
                         if (txtbox.HasFocus)

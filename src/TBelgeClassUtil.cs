@@ -191,7 +191,7 @@ namespace MelmeFen
             else
             if (pAlan == "Fax2"){ aDeger.Deger = pCari.Fax2; aDeger.DegerTip = "S"; }
             else
-            if (pAlan == "Mobile"){ aDeger.Deger = pCari.Fax2; aDeger.DegerTip = "S"; }
+            if (pAlan == "Mobile"){ aDeger.Deger = pCari.Mobile; aDeger.DegerTip = "S"; }
             else
             if (pAlan == "EMail"){ aDeger.Deger = ""; aDeger.DegerTip = "S"; }
             else

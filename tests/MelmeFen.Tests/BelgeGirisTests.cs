@@ -128,7 +128,7 @@ namespace MelmeFen.Tests
 			D("click btnKalemList");
 			D("click Sip_Kalem_Btn_Ara_BarkodT");
 			Has("lblStokKod TextView \"S1,Cay 500g\"", D("barcode 8690001"));
-			D("type edtMiktar 40");
+			D("type edtMiktar 40,0");
 			s = D("click btnSave");
 			Has("sipa_depo TextView \"10.00\"", Satir(s, 0));
 			Has("Genel Toplam =         472.00 TL", s);
@@ -148,10 +148,13 @@ namespace MelmeFen.Tests
 			Liste();
 			D("inrow Sip_Kalem_Grd 0 click sipa_button2");
 			Has("edtFiyat EditText \"110\"", D("spin cbnBirim 1"));
+			D("type edtFiyat 100");
 			D("type edtMiktar 2");
 			D("type edtvadegun 45");
-			Has("Genel Toplam =         259.60 TL", D("click btnSave"));
-			Has("edtvadegun EditText \"45\"", D("inrow Sip_Kalem_Grd 0 click sipa_button2"));
+			Has("Genel Toplam =         236.00 TL", D("click btnSave"));
+			string s = D("inrow Sip_Kalem_Grd 0 click sipa_button2");
+			Has("edtvadegun EditText \"45\"", s);
+			Has("edtFiyat EditText \"100\"", s);
 			D("click btnKalemList");
 			// S2 sells in multiples of 2: a refused new line is not left in the document.
 			D("click Sip_Kalem_Btn_filtre");
@@ -161,9 +164,9 @@ namespace MelmeFen.Tests
 			Has("satış miktar katlarının haricinde", D("click btnSave"));
 			D("dialog positive");
 			D("type edtMiktar 4");
-			string s = D("click btnSave");
+			s = D("click btnSave");
 			Has("stok_mik TextView \"4\"", Satir(s, 1));
-			Has("Genel Toplam =         354.00 TL", s);
+			Has("Genel Toplam =         330.40 TL", s);
 		}
 
 		static void Sepet()
@@ -227,7 +230,8 @@ namespace MelmeFen.Tests
 		}
 
 		/// <summary>After the first condition is applied, its S2 alternative is hidden, and the
-		/// next dialog's first row is a second condition (ISK2, one S1 per 10): picking it opens S1.</summary>
+		/// next dialog's first row is a second condition (ISK2, one of group G1 per 10): picking it
+		/// lists the stocks of G1.</summary>
 		[Fact]
 		public void BedelsizKosulSecimi_UygulanandanSonraSecilenKosulAcilir()
 		{
@@ -239,7 +243,8 @@ namespace MelmeFen.Tests
 				Satir("TblKosulDetay", "SirketKod", "01", "SubeKod", 1, "Id", 3, "IskId", 3, "KosulKod", "K1", "KosulTipKod", "ISK2", "IsGelismis", 1);
 				Satir("TblKosulDetayEk", "SirketKod", "01", "SubeKod", 1, "Id", 3, "IskId", 3, "KosulTipKod", "ISK2", "KosulKod", "K1", "Tip", "S", "S_Deger", "S1");
 				Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 20, "IskId", 3, "Tip", "X", "Minm", 10, "Maxm", 9999, "Hedef", 10, "VerBag", 1);
-				Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 21, "IskId", 3, "Tip", "V", "RefId", 20, "KVTip", 1, "Kod", "S1", "Deger", 1);
+				Satir("TblKosulDetayGl", "SirketKod", "01", "SubeKod", 1, "Id", 21, "IskId", 3, "Tip", "V", "RefId", 20, "KVTip", 1, "StokTip", 1, "Kod", "OG1", "Deger", 1);
+				Satir("TblOzelGrp", "SirketKod", "01", "Kod", "OG1", "DKod", "G1", "Tip", 1);
 			});
 			Belge(0);
 			Liste();
@@ -250,7 +255,9 @@ namespace MelmeFen.Tests
 			D("row listBdlSec 0");
 			D("inrow gridviewBdlSec 0 type SGirBelgeRowMiktar 2");
 			D("click btnBdlCik");
-			Has("SGirBelgeRowCode TextView \"Cay 500g\"", D("row listBdlSec 0"));
+			string s = D("row listBdlSec 0");
+			Has("SGirBelgeRowCode TextView \"Cay 500g\"", Satir(s, 0));
+			Has("SGirBelgeRowCode TextView \"Seker 1kg\"", Satir(s, 1));
 		}
 
 		[Fact]
@@ -284,6 +291,27 @@ namespace MelmeFen.Tests
 			Has("sipa_isk TextView \"5.00\"", Satir(D("click Sip_Kalem_Btn_AraT"), 0));
 		}
 
+		/// <summary>FYIO_5 sums discount 5 into the budget; C1's mobile number earns 10 % in slot 4.</summary>
+		[Fact]
+		public void ButceKeypad_ButceToplamiSecilenIskontodur()
+		{
+			Basla("BUTCEBLG FYIO_5", () =>
+			{
+				for (int i = 1; i <= 8; i++) Satir("TblKosulTip", "SirketKod", "01", "Kod", "ISK" + i, "Sira", i);
+				Sql("UPDATE TblCari SET Mobile = '5551234' WHERE CariKod = 'C1'");
+				Satir("TblKosul", "SirketKod", "01", "KosulKod", "KM", "CariAlan", "Mobile", "CariAlanTip", "S", "IsCariAlan", 1);
+				Satir("TblKosulDetay", "SirketKod", "01", "SubeKod", 1, "Id", 5, "IskId", 5, "KosulKod", "KM", "KosulTipKod", "ISK4", "IskOran", 10);
+				Satir("TblKosulDetayEk", "SirketKod", "01", "SubeKod", 1, "Id", 5, "IskId", 5, "KosulTipKod", "ISK4", "KosulKod", "KM", "Tip", "C", "S_Deger", "5551234");
+			});
+			Belge(0);
+			Liste();
+			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok" })
+				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+			string s = D("click Sip_Kalem_Btn_AraT");
+			Has("sipa_isk TextView \"15.00\"", Satir(s, 0));
+			Has("lbl_butcek TextView \"5.00\"", s);
+		}
+
 		[Fact]
 		public void HizliSiparis_MinKontrolu_BedelliVeBedelsizMiktar()
 		{
@@ -300,6 +328,10 @@ namespace MelmeFen.Tests
 			D(g + "0 focus HizliSipIMiktarEditText");
 			D(g + "0 type HizliSipIMiktarEditText 4");
 			Has("Genel Toplam =          50.00 TL", D(g + "0 blur HizliSipIMiktarEditText"));
+			D(g + "1 focus HizliSipIBedelsizMiktarEditText");
+			D(g + "1 type HizliSipIBedelsizMiktarEditText 1.5");
+			Has("message: ", D(g + "1 blur HizliSipIBedelsizMiktarEditText"));
+			D("dialog positive");
 			D(g + "1 focus HizliSipIBedelsizMiktarEditText");
 			D(g + "1 type HizliSipIBedelsizMiktarEditText 2");
 			D(g + "1 blur HizliSipIBedelsizMiktarEditText");
