@@ -74,6 +74,13 @@ namespace MelmeFen.Tests
 			return r;
 		}
 
+		/// <summary>Keys on the budget keypad of the first item row: a digit key, "ok", or a click in the row.</summary>
+		void Keypad(params string[] tuslar)
+		{
+			foreach (string a in tuslar)
+				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+		}
+
 		static void Has(string part, string screen)
 		{
 			Assert.True(screen.Contains(part), "not found: " + part + "\n" + screen);
@@ -266,14 +273,12 @@ namespace MelmeFen.Tests
 			Basla("BUTCEBLG", () => { for (int i = 1; i <= 8; i++) Satir("TblKosulTip", "SirketKod", "01", "Kod", "ISK" + i, "Sira", i); });
 			Belge(0);
 			Liste();
-			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok" })
-				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+			Keypad("click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok");
 			string s = D("click Sip_Kalem_Btn_AraT");
 			Has("sipa_isk5 EditText \"5.00\"", Satir(s, 0));
 			Has("Genel Toplam =         112.10 TL", s);
 			// The existing line takes a new quantity and discount 7 as well.
-			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk7", "1", "0", "ok" })
-				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+			Keypad("click sipa_mik", "1", "0", "ok", "click sipa_isk7", "1", "0", "ok");
 			s = D("click Sip_Kalem_Btn_AraT");
 			Has("sipa_isk TextView \"15.00\"", Satir(s, 0));
 			Has("Genel Toplam =         100.30 TL", s);
@@ -286,8 +291,7 @@ namespace MelmeFen.Tests
 			Belge(0);
 			D("tick chkKdv");
 			Liste();
-			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok" })
-				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+			Keypad("click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok");
 			Has("sipa_isk TextView \"5.00\"", Satir(D("click Sip_Kalem_Btn_AraT"), 0));
 		}
 
@@ -305,8 +309,7 @@ namespace MelmeFen.Tests
 			});
 			Belge(0);
 			Liste();
-			foreach (string a in new[] { "click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok" })
-				D(a.Length == 1 ? "click bt" + a : a == "ok" ? "click btResult" : "inrow Sip_Kalem_Grd 0 " + a);
+			Keypad("click sipa_mik", "1", "0", "ok", "click sipa_isk5", "5", "ok");
 			string s = D("click Sip_Kalem_Btn_AraT");
 			Has("sipa_isk TextView \"15.00\"", Satir(s, 0));
 			Has("lbl_butcek TextView \"5.00\"", s);
